@@ -1,0 +1,16 @@
+namespace ELROLIA_Generics
+{
+    public class GenericEnums
+    {
+        public enum MessageType
+        {
+            OK,
+            Success,
+            info,
+            Error,
+            ServerError,
+            exception,
+            NotWorking
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using ELROLIA_Models.Oms;
+
+namespace ELROLIA_IBusinessLogics.Oms
+{
+    public interface IEShipLogic
+    {
+        Task<List<EShipReportModel>> GetEShipReport(string Zone, string Branch_Id, string CourierId, string Book_Date);
+        Task<List<EShipSummaryModel>> GetEShipDataSyncReport(string Zone, string Branch_Id, string CourierId, string Book_Date);
+    }
+}

@@ -1,0 +1,10 @@
+namespace ELROLIA_Models.Oms
+{
+    public class ArrivalModel
+    {
+        public string Mbag { get; set; }
+        public string Pbag { get; set; }
+        public string Item_No { get; set; }
+        public uint Branch_Id { get; set; }
+    }
+}

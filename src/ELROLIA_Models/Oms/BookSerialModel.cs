@@ -1,0 +1,8 @@
+namespace ELROLIA_Models.Oms
+{
+    public class BookSerialModel
+    {
+        public int Book_Type_Id { get; set; }
+        public string Book_Type_Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ELROLIA_Models.Oms
+{
+    public class GatepassModel
+    {
+        public double Trans_Id { get; set; }
+        public string Van_No { get; set; }
+        public int Route_Id { get; set; }
+        public int Branch_Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ELROLIA_Models.Oms
+{
+    public class ImageModel
+    {
+        public int Image_Id { get; set; }
+        public string CN_Number { get; set; }
+    }
+}

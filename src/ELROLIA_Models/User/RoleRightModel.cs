@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace ELROLIA_Models.User
+{
+    public class RoleRightModel
+    {
+        public int Role_Id { get; set; }
+        public List<int> List_Of_Menu_Id { get; set; }
+    }
+}

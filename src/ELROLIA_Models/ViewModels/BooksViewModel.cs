@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using ELROLIA_Models.Oms;
+
+namespace ELROLIA_Models.ViewModels
+{
+    public class BooksViewModel
+    {
+        public List<BooksDetailsModel> BooksDetails { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ELROLIA_Models.ViewModels
+{
+    public class VanTransferViewModel
+    {
+        public long Trans_Id { get; set; }
+        public string Van_No { get; set; }
+    }
+}
