@@ -1,6 +1,7 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -8,19 +9,22 @@ namespace ELROLIA_Repositories.Global
 {
     public class BranchRepository : IBranchRepository
     {
-        public Task<List<BranchModel>> GetAllBranches()
+        public async Task<List<BranchModel>> GetAllBranches()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<BranchModel>("SELECT Branch_Id, Branch_Name, Barcode, City_Id, Zone FROM branches ORDER BY Branch_Id")).ToList();
+            }
         }
 
         public Task<List<BranchModel>> GetAllBranchesGroupByName()
         {
-            throw new NotImplementedException();
+            throw new System.NotImplementedException();
         }
 
         public Task<List<CityModel>> GetAllCitiesGroupByName()
         {
-            throw new NotImplementedException();
+            throw new System.NotImplementedException();
         }
     }
 }
