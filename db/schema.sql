@@ -26,8 +26,8 @@ CREATE TABLE couriers (
   UNIQUE KEY (Station_ID, Cour_Code)
 );
 
--- Every event of an item (a CN or a bag): CB is never stored (see books_details), RC receive,
--- DP dispatch, AR arrival, RF return to origin, FW and AC come from elsewhere.
+-- Every event of an item (a CN or a bag): RC receive, DP dispatch, AR arrival, RF return to
+-- origin. CB (issued, not received) comes from books_details while an item has no row here.
 CREATE TABLE shipment_status (
   Status_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
   Item_No VARCHAR(20) NOT NULL,
@@ -58,6 +58,29 @@ CREATE TABLE books_details (
   Cour_Code VARCHAR(20),
   Status VARCHAR(20),
   KEY (Start_Range, End_Range)
+);
+
+-- Bookings of CNs (retail and e-ship), as the booking systems hand them to the branch.
+CREATE TABLE bookings (
+  CN_Number VARCHAR(20) PRIMARY KEY,
+  Booking_Type VARCHAR(10),
+  Courier_Id INT,
+  Cour_Code VARCHAR(20),
+  Van_No VARCHAR(20),
+  Origin_Id INT,
+  Destination_Id INT,
+  Pcs INT,
+  Weight DECIMAL(10,2),
+  Cod_Amount DECIMAL(12,2) NOT NULL DEFAULT 0,
+  Book_Date DATE
+);
+
+-- CN ranges of cash-on-delivery booklets.
+CREATE TABLE cod_ranges (
+  Cod_Range_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Start_Range BIGINT NOT NULL,
+  End_Range BIGINT NOT NULL,
+  Origin_Id INT
 );
 
 -- Bags: one row per CN or packet bag put into a bag (Mbag master bag, Pbag packet bag).
@@ -144,6 +167,11 @@ CREATE TABLE van_arrival (
 );
 
 -- == Issue 2: users, roles, menus, apps ==
+
+-- The current Navigator pincode (one row; CommonLogic.UpdateNavPincode changes it).
+CREATE TABLE nav_pincode (
+  Pincode VARCHAR(10) NOT NULL
+);
 
 -- == Issue 3: global lookups ==
 
