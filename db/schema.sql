@@ -168,6 +168,67 @@ CREATE TABLE van_arrival (
 
 -- == Issue 2: users, roles, menus, apps ==
 
+CREATE TABLE apps (
+  App_Id INT PRIMARY KEY,
+  App_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE roles (
+  Role_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Role_Name VARCHAR(50) NOT NULL,
+  Role_Type VARCHAR(20),
+  App_Id INT NOT NULL
+);
+
+CREATE TABLE menus (
+  Menu_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Menu_Name VARCHAR(100) NOT NULL,
+  App_Id INT NOT NULL
+);
+
+-- The menus a role may open.
+CREATE TABLE role_menus (
+  Role_Id INT NOT NULL,
+  Menu_Id INT NOT NULL,
+  PRIMARY KEY (Role_Id, Menu_Id)
+);
+
+-- User_Password holds SHA2(password, 256); City_Id is the user's default city.
+CREATE TABLE users (
+  User_Id INT UNSIGNED AUTO_INCREMENT PRIMARY KEY,
+  User_Name VARCHAR(50) NOT NULL UNIQUE,
+  User_Password CHAR(64) NOT NULL,
+  User_Email VARCHAR(100),
+  User_Employee_no VARCHAR(20),
+  User_Type CHAR(1),
+  Is_Online TINYINT NOT NULL DEFAULT 0,
+  City_Id INT,
+  Other_City_Ids VARCHAR(500),
+  Activation_Code VARCHAR(64),
+  Is_Active TINYINT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE user_roles (
+  User_Id INT UNSIGNED NOT NULL,
+  Role_Id INT NOT NULL,
+  App_Id INT NOT NULL,
+  PRIMARY KEY (User_Id, Role_Id)
+);
+
+CREATE TABLE user_logs (
+  User_Log_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  User_Id INT UNSIGNED NOT NULL,
+  Live_IP VARCHAR(50),
+  Login_Time DATETIME NOT NULL,
+  Logout_Time DATETIME
+);
+
+-- The files the local desktop app downloads.
+CREATE TABLE local_files (
+  File_Name VARCHAR(100) NOT NULL,
+  File_Url VARCHAR(300) NOT NULL
+);
+
 -- The current Navigator pincode (one row; CommonLogic.UpdateNavPincode changes it).
 CREATE TABLE nav_pincode (
   Pincode VARCHAR(10) NOT NULL

@@ -11,6 +11,7 @@ namespace ELROLIA_Models.User
         public string User_Employee_no { get; set; }
         public string User_Type { get; set; }
         public bool Is_Online { get; set; }
+        public int City_Id { get; set; }
         public string Live_IP { get; set; }
         public string Other_City_Ids { get; set; }
         public string Activation_Code { get; set; }

@@ -1,97 +1,209 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_Models.User;
 using ELROLIA_IRepositories.User;
+using MySqlConnector;
 
 namespace ELROLIA_Repositories.User
 {
     public class UserRepository : IUserRepository
     {
-        public Task<UserModel> Login(UserModel mod)
+        private const string UserColumns = "User_Id, User_Name, User_Email, User_Employee_no, User_Type, Is_Online, City_Id, Other_City_Ids";
+
+        /// <summary>
+        /// The active user with that name and password (stored as its SHA-256 hash), or null.
+        /// </summary>
+        public async Task<UserModel> Login(UserModel mod)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.QueryFirstOrDefaultAsync<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Name = @User_Name AND User_Password = SHA2(@User_Password, 256) AND Is_Active = 1", new { mod.User_Name, mod.User_Password });
+            }
         }
 
-        public Task<List<RoleModel>> GetUserRoles(int userid)
+        /// <summary>
+        /// Every role, with Is_Selected 1 where the user holds it.
+        /// </summary>
+        public async Task<List<RoleModel>> GetUserRoles(int userid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<RoleModel>(@"SELECT r.Role_Id, r.Role_Name, r.Role_Type, r.App_Id, a.App_Name,
+                    CASE WHEN ur.Role_Id IS NULL THEN 0 ELSE 1 END AS Is_Selected
+                    FROM roles r JOIN apps a ON a.App_Id = r.App_Id
+                    LEFT JOIN user_roles ur ON ur.Role_Id = r.Role_Id AND ur.User_Id = @userid
+                    ORDER BY r.App_Id, r.Role_Id", new { userid })).ToList();
+            }
         }
 
-        public Task<List<CityModel>> GetUserCities(int userid)
+        /// <summary>
+        /// The user's cities (default city first, then the other cities) for each role the user
+        /// holds, each row with the user's default city.
+        /// </summary>
+        public async Task<List<CityModel>> GetUserCities(int userid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id, ur.Role_Id
+                    FROM users u JOIN user_roles ur ON ur.User_Id = u.User_Id
+                    JOIN cities c ON c.City_Id = u.City_Id OR FIND_IN_SET(c.City_Id, u.Other_City_Ids)
+                    WHERE u.User_Id = @userid
+                    ORDER BY ur.Role_Id, c.City_Id <> u.City_Id, c.City_Id", new { userid })).ToList();
+            }
         }
 
-        public Task<bool> Logout(uint userid)
+        /// <summary>
+        /// Closes the user's open log entries; true when one was open.
+        /// </summary>
+        public async Task<bool> Logout(uint userid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("UPDATE user_logs SET Logout_Time = NOW() WHERE User_Id = @userid AND Logout_Time IS NULL", new { userid }) > 0;
+            }
         }
 
-        public Task<bool> AddUser(UserModel model)
+        public async Task<bool> AddUserLog(UserModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("INSERT INTO user_logs (User_Id, Live_IP, Login_Time) VALUES (@User_Id, @Live_IP, NOW())", new { model.User_Id, model.Live_IP }) > 0;
+            }
         }
 
-        public Task<UserModel> GetByUserId(int userid)
+        public async Task<List<FileDetailsModel>> GetLocalFile()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<FileDetailsModel>("SELECT File_Name, File_Url FROM local_files ORDER BY File_Name")).ToList();
+            }
         }
 
-        public Task<bool> ChangePassword(UserModel model)
+        public async Task<bool> VerifyPincode(string pincode)
         {
-            throw new NotImplementedException();
+            return await Exists("SELECT COUNT(*) FROM nav_pincode WHERE Pincode = @pincode", new { pincode });
         }
 
-        public Task<List<UserModel>> GetAllUsers()
+        public async Task<bool> IsUserExist(string username)
         {
-            throw new NotImplementedException();
+            return await Exists("SELECT COUNT(*) FROM users WHERE User_Name = @username", new { username });
         }
 
-        public Task<List<CityModel>> GetUserAssignedCities(int userid)
+        public async Task<bool> IsEmpNoExist(string Emp_No)
         {
-            throw new NotImplementedException();
+            return await Exists("SELECT COUNT(*) FROM users WHERE User_Employee_no = @Emp_No", new { Emp_No });
         }
 
-        public Task<bool> UpdateUser(UserModel model)
+        public async Task<bool> IsEmailExist(string email)
         {
-            throw new NotImplementedException();
+            return await Exists("SELECT COUNT(*) FROM users WHERE User_Email = @email", new { email });
         }
 
-        public Task<bool> AddUserLog(UserModel model)
+        /// <summary>
+        /// Saves the user and its roles (List_User_Roles) in one transaction.
+        /// </summary>
+        public async Task<bool> AddUser(UserModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                await con.OpenAsync();
+                using (var tx = con.BeginTransaction())
+                {
+                    model.User_Id = await con.ExecuteScalarAsync<uint>(@"INSERT INTO users (User_Name, User_Password, User_Email, User_Employee_no, User_Type, Is_Online, City_Id, Other_City_Ids, Activation_Code)
+                        VALUES (@User_Name, SHA2(@User_Password, 256), @User_Email, @User_Employee_no, @User_Type, @Is_Online, @City_Id, @Other_City_Ids, @Activation_Code);
+                        SELECT LAST_INSERT_ID();", model, tx);
+                    await SaveRoles(con, tx, model);
+                    tx.Commit();
+                    return true;
+                }
+            }
         }
 
-        public Task<List<FileDetailsModel>> GetLocalFile()
+        public async Task<UserModel> GetByUserId(int userid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.QueryFirstOrDefaultAsync<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Id = @userid", new { userid });
+            }
         }
 
-        public Task<bool> VerifyPincode(string pincode)
+        public async Task<bool> ChangePassword(UserModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("UPDATE users SET User_Password = SHA2(@User_Password, 256) WHERE User_Id = @User_Id", new { model.User_Password, model.User_Id }) > 0;
+            }
         }
 
-        public Task<bool> IsUserExist(string username)
+        public async Task<List<UserModel>> GetAllUsers()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<UserModel>("SELECT " + UserColumns + " FROM users ORDER BY User_Name")).ToList();
+            }
         }
 
-        public Task<bool> IsEmpNoExist(string Emp_No)
+        /// <summary>
+        /// The user's default city and other cities.
+        /// </summary>
+        public async Task<List<CityModel>> GetUserAssignedCities(int userid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id
+                    FROM users u JOIN cities c ON c.City_Id = u.City_Id OR FIND_IN_SET(c.City_Id, u.Other_City_Ids)
+                    WHERE u.User_Id = @userid ORDER BY c.City_Id", new { userid })).ToList();
+            }
         }
 
-        public Task<bool> IsEmailExist(string email)
+        /// <summary>
+        /// Updates the user's details and replaces its roles in one transaction.
+        /// </summary>
+        public async Task<bool> UpdateUser(UserModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                await con.OpenAsync();
+                using (var tx = con.BeginTransaction())
+                {
+                    int n = await con.ExecuteAsync(@"UPDATE users SET User_Email = @User_Email, User_Employee_no = @User_Employee_no, User_Type = @User_Type,
+                        Is_Online = @Is_Online, City_Id = @City_Id, Other_City_Ids = @Other_City_Ids WHERE User_Id = @User_Id", model, tx);
+                    if (n == 0)
+                        return false;
+                    await con.ExecuteAsync("DELETE FROM user_roles WHERE User_Id = @User_Id", new { model.User_Id }, tx);
+                    await SaveRoles(con, tx, model);
+                    tx.Commit();
+                    return true;
+                }
+            }
         }
 
-        public Task<bool> ActivateAccount(string guid)
+        /// <summary>
+        /// Activates the account whose activation code is guid.
+        /// </summary>
+        public async Task<bool> ActivateAccount(string guid)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("UPDATE users SET Is_Active = 1, Activation_Code = '' WHERE Activation_Code = @guid AND @guid <> ''", new { guid }) > 0;
+            }
+        }
+
+        private static Task SaveRoles(MySqlConnection con, MySqlTransaction tx, UserModel model)
+        {
+            return con.ExecuteAsync("INSERT INTO user_roles (User_Id, Role_Id, App_Id) VALUES (@User_Id, @Role_Id, @App_Id)",
+                model.List_User_Roles.Select(r => new { model.User_Id, r.Role_Id, r.App_Id }), tx);
+        }
+
+        private static async Task<bool> Exists(string sql, object param)
+        {
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteScalarAsync<long>(sql, param) > 0;
+            }
         }
     }
 }
