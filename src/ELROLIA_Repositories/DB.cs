@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Dapper;
 using MySqlConnector;
 
 namespace ELROLIA_Repositories
@@ -30,6 +34,50 @@ namespace ELROLIA_Repositories
         public static MySqlConnection Pick(bool isLocal)
         {
             return isLocal ? Local() : Online();
+        }
+
+        /// <summary>
+        /// The rows of a query on the local database, or the online one when local is false.
+        /// </summary>
+        public static async Task<List<T>> List<T>(string sql, object param = null, bool local = true)
+        {
+            using (var con = Pick(local))
+            {
+                return (await con.QueryAsync<T>(sql, param)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The first row of a query, or null (default) when there is none.
+        /// </summary>
+        public static async Task<T> First<T>(string sql, object param = null, bool local = true)
+        {
+            using (var con = Pick(local))
+            {
+                return await con.QueryFirstOrDefaultAsync<T>(sql, param);
+            }
+        }
+
+        /// <summary>
+        /// Runs a statement; true when it wrote or changed a row.
+        /// </summary>
+        public static async Task<bool> Execute(string sql, object param = null, bool local = true)
+        {
+            using (var con = Pick(local))
+            {
+                return await con.ExecuteAsync(sql, param) > 0;
+            }
+        }
+
+        /// <summary>
+        /// True when a COUNT(*) query counts more than nothing.
+        /// </summary>
+        public static async Task<bool> Exists(string sql, object param = null, bool local = true)
+        {
+            using (var con = Pick(local))
+            {
+                return await con.ExecuteScalarAsync<long>(sql, param) > 0;
+            }
         }
 
         private static MySqlConnection Open(string variable, string database)

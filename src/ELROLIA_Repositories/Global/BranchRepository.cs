@@ -11,10 +11,7 @@ namespace ELROLIA_Repositories.Global
     {
         public async Task<List<BranchModel>> GetAllBranches()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<BranchModel>("SELECT Branch_Id, Branch_Name, Barcode, City_Id, Zone FROM branches ORDER BY Branch_Id")).ToList();
-            }
+            return await DB.List<BranchModel>("SELECT Branch_Id, Branch_Name, Barcode, City_Id, Zone FROM branches ORDER BY Branch_Id");
         }
 
         public Task<List<BranchModel>> GetAllBranchesGroupByName()

@@ -13,18 +13,12 @@ namespace ELROLIA_Repositories.User
 
         public async Task<List<RoleModel>> GetAll()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<RoleModel>(RoleSelect + " ORDER BY r.App_Id, r.Role_Id")).ToList();
-            }
+            return await DB.List<RoleModel>(RoleSelect + " ORDER BY r.App_Id, r.Role_Id");
         }
 
         public async Task<RoleModel> GetById(int id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<RoleModel>(RoleSelect + " WHERE r.Role_Id = @id", new { id });
-            }
+            return await DB.First<RoleModel>(RoleSelect + " WHERE r.Role_Id = @id", new { id });
         }
 
         /// <summary>
@@ -51,12 +45,9 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<List<MenuModel>> GetMenusRoleId(int roleid, string app)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<MenuModel>(@"SELECT m.Menu_Id, m.Menu_Name, m.App_Id FROM menus m
+            return await DB.List<MenuModel>(@"SELECT m.Menu_Id, m.Menu_Name, m.App_Id FROM menus m
                     JOIN role_menus rm ON rm.Menu_Id = m.Menu_Id
-                    WHERE rm.Role_Id = @roleid AND m.App_Id = @app ORDER BY m.Menu_Id", new { roleid, app })).ToList();
-            }
+                    WHERE rm.Role_Id = @roleid AND m.App_Id = @app ORDER BY m.Menu_Id", new { roleid, app });
         }
     }
 }

@@ -18,10 +18,7 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<UserModel> Login(UserModel mod)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Name = @User_Name AND User_Password = SHA2(@User_Password, 256) AND Is_Active = 1", new { mod.User_Name, mod.User_Password });
-            }
+            return await DB.First<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Name = @User_Name AND User_Password = SHA2(@User_Password, 256) AND Is_Active = 1", new { mod.User_Name, mod.User_Password });
         }
 
         /// <summary>
@@ -29,14 +26,11 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<List<RoleModel>> GetUserRoles(int userid)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<RoleModel>(@"SELECT r.Role_Id, r.Role_Name, r.Role_Type, r.App_Id, a.App_Name,
+            return await DB.List<RoleModel>(@"SELECT r.Role_Id, r.Role_Name, r.Role_Type, r.App_Id, a.App_Name,
                     CASE WHEN ur.Role_Id IS NULL THEN 0 ELSE 1 END AS Is_Selected
                     FROM roles r JOIN apps a ON a.App_Id = r.App_Id
                     LEFT JOIN user_roles ur ON ur.Role_Id = r.Role_Id AND ur.User_Id = @userid
-                    ORDER BY r.App_Id, r.Role_Id", new { userid })).ToList();
-            }
+                    ORDER BY r.App_Id, r.Role_Id", new { userid });
         }
 
         /// <summary>
@@ -45,14 +39,11 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<List<CityModel>> GetUserCities(int userid)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id, ur.Role_Id
+            return await DB.List<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id, ur.Role_Id
                     FROM users u JOIN user_roles ur ON ur.User_Id = u.User_Id
                     JOIN cities c ON c.City_Id = u.City_Id OR FIND_IN_SET(c.City_Id, u.Other_City_Ids)
                     WHERE u.User_Id = @userid
-                    ORDER BY ur.Role_Id, c.City_Id <> u.City_Id, c.City_Id", new { userid })).ToList();
-            }
+                    ORDER BY ur.Role_Id, c.City_Id <> u.City_Id, c.City_Id", new { userid });
         }
 
         /// <summary>
@@ -60,46 +51,37 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<bool> Logout(uint userid)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE user_logs SET Logout_Time = NOW() WHERE User_Id = @userid AND Logout_Time IS NULL", new { userid }) > 0;
-            }
+            return await DB.Execute("UPDATE user_logs SET Logout_Time = NOW() WHERE User_Id = @userid AND Logout_Time IS NULL", new { userid });
         }
 
         public async Task<bool> AddUserLog(UserModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("INSERT INTO user_logs (User_Id, Live_IP, Login_Time) VALUES (@User_Id, @Live_IP, NOW())", new { model.User_Id, model.Live_IP }) > 0;
-            }
+            return await DB.Execute("INSERT INTO user_logs (User_Id, Live_IP, Login_Time) VALUES (@User_Id, @Live_IP, NOW())", new { model.User_Id, model.Live_IP });
         }
 
         public async Task<List<FileDetailsModel>> GetLocalFile()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<FileDetailsModel>("SELECT File_Name, File_Url FROM local_files ORDER BY File_Name")).ToList();
-            }
+            return await DB.List<FileDetailsModel>("SELECT File_Name, File_Url FROM local_files ORDER BY File_Name");
         }
 
         public async Task<bool> VerifyPincode(string pincode)
         {
-            return await Exists("SELECT COUNT(*) FROM nav_pincode WHERE Pincode = @pincode", new { pincode });
+            return await DB.Exists("SELECT COUNT(*) FROM nav_pincode WHERE Pincode = @pincode", new { pincode });
         }
 
         public async Task<bool> IsUserExist(string username)
         {
-            return await Exists("SELECT COUNT(*) FROM users WHERE User_Name = @username", new { username });
+            return await DB.Exists("SELECT COUNT(*) FROM users WHERE User_Name = @username", new { username });
         }
 
         public async Task<bool> IsEmpNoExist(string Emp_No)
         {
-            return await Exists("SELECT COUNT(*) FROM users WHERE User_Employee_no = @Emp_No", new { Emp_No });
+            return await DB.Exists("SELECT COUNT(*) FROM users WHERE User_Employee_no = @Emp_No", new { Emp_No });
         }
 
         public async Task<bool> IsEmailExist(string email)
         {
-            return await Exists("SELECT COUNT(*) FROM users WHERE User_Email = @email", new { email });
+            return await DB.Exists("SELECT COUNT(*) FROM users WHERE User_Email = @email", new { email });
         }
 
         /// <summary>
@@ -124,26 +106,17 @@ namespace ELROLIA_Repositories.User
 
         public async Task<UserModel> GetByUserId(int userid)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Id = @userid", new { userid });
-            }
+            return await DB.First<UserModel>("SELECT " + UserColumns + " FROM users WHERE User_Id = @userid", new { userid });
         }
 
         public async Task<bool> ChangePassword(UserModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE users SET User_Password = SHA2(@User_Password, 256) WHERE User_Id = @User_Id", new { model.User_Password, model.User_Id }) > 0;
-            }
+            return await DB.Execute("UPDATE users SET User_Password = SHA2(@User_Password, 256) WHERE User_Id = @User_Id", new { model.User_Password, model.User_Id });
         }
 
         public async Task<List<UserModel>> GetAllUsers()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<UserModel>("SELECT " + UserColumns + " FROM users ORDER BY User_Name")).ToList();
-            }
+            return await DB.List<UserModel>("SELECT " + UserColumns + " FROM users ORDER BY User_Name");
         }
 
         /// <summary>
@@ -151,12 +124,9 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<List<CityModel>> GetUserAssignedCities(int userid)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id
+            return await DB.List<CityModel>(@"SELECT c.City_Id, c.City_Name, c.Zone, CAST(u.City_Id AS CHAR) AS Default_City_Id
                     FROM users u JOIN cities c ON c.City_Id = u.City_Id OR FIND_IN_SET(c.City_Id, u.Other_City_Ids)
-                    WHERE u.User_Id = @userid ORDER BY c.City_Id", new { userid })).ToList();
-            }
+                    WHERE u.User_Id = @userid ORDER BY c.City_Id", new { userid });
         }
 
         /// <summary>
@@ -186,10 +156,7 @@ namespace ELROLIA_Repositories.User
         /// </summary>
         public async Task<bool> ActivateAccount(string guid)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE users SET Is_Active = 1, Activation_Code = '' WHERE Activation_Code = @guid AND @guid <> ''", new { guid }) > 0;
-            }
+            return await DB.Execute("UPDATE users SET Is_Active = 1, Activation_Code = '' WHERE Activation_Code = @guid AND @guid <> ''", new { guid });
         }
 
         private static Task SaveRoles(MySqlConnection con, MySqlTransaction tx, UserModel model)
@@ -198,12 +165,5 @@ namespace ELROLIA_Repositories.User
                 model.List_User_Roles.Select(r => new { model.User_Id, r.Role_Id, r.App_Id }), tx);
         }
 
-        private static async Task<bool> Exists(string sql, object param)
-        {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<long>(sql, param) > 0;
-            }
-        }
     }
 }
