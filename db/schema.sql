@@ -181,6 +181,45 @@ CREATE TABLE nav_pincode (
 
 -- == Issue 6: bags, returns, bag arrivals ==
 
+-- CNs put into a return bag back to their origin (Destination_Id = the CN's origin branch).
+-- Is_Printed: the master bag's label is printed, so the bag is closed.
+CREATE TABLE return_to_origin (
+  Return_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  Mbag VARCHAR(20),
+  Pbag VARCHAR(20),
+  Item_No VARCHAR(20) NOT NULL,
+  Item_Type VARCHAR(2),
+  Branch_Id INT NOT NULL,
+  Origin_Id INT,
+  Destination_Id INT,
+  Destination VARCHAR(100),
+  Pcs INT,
+  Weight DECIMAL(10,2),
+  Dispatch_Date DATE,
+  Dispatch_Time TIME,
+  User_Id INT,
+  Is_Printed TINYINT NOT NULL DEFAULT 0,
+  UNIQUE KEY (Item_No, Branch_Id),
+  KEY (Mbag),
+  KEY (Pbag)
+);
+
+-- Items (CNs or packet bags) scanned out of an arrived bag: Mbag for a master bag, Pbag for a
+-- packet bag.
+CREATE TABLE bag_arrival (
+  Bag_Arrival_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  Mbag VARCHAR(20),
+  Pbag VARCHAR(20),
+  Item_No VARCHAR(20) NOT NULL,
+  Item_Type VARCHAR(2),
+  Branch_Id INT NOT NULL,
+  Arrival_Date DATE,
+  Arrival_Time TIME,
+  UNIQUE KEY (Item_No, Branch_Id),
+  KEY (Mbag),
+  KEY (Pbag)
+);
+
 -- == Issue 7: gatepasses, van time in / out ==
 
 -- == Issue 8: van loading, transfer, airport, van arrival ==

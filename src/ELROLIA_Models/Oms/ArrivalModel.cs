@@ -6,5 +6,7 @@ namespace ELROLIA_Models.Oms
         public string Pbag { get; set; }
         public string Item_No { get; set; }
         public uint Branch_Id { get; set; }
+        public string Arrival_Date { get; set; }
+        public string Arrival_Time { get; set; }
     }
 }
