@@ -114,10 +114,7 @@ namespace ELROLIA_Repositories.Oms
 
         private async Task<List<ArrivalModel>> Query(bool local, string where, object param)
         {
-            using (var con = DB.Pick(local))
-            {
-                return (await con.QueryAsync<ArrivalModel>(Select + where + " ORDER BY a.Bag_Arrival_Id", param)).ToList();
-            }
+            return await DB.List<ArrivalModel>(Select + where + " ORDER BY a.Bag_Arrival_Id", param, local);
         }
     }
 }

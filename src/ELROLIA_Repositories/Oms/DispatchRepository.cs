@@ -205,10 +205,7 @@ namespace ELROLIA_Repositories.Oms
 
         private async Task<List<DispatchModel>> Query(bool local, string where, object param)
         {
-            using (var con = DB.Pick(local))
-            {
-                return (await con.QueryAsync<DispatchModel>(Select("dispatch") + where + " ORDER BY d.Dispatch_Id", param)).ToList();
-            }
+            return await DB.List<DispatchModel>(Select("dispatch") + where + " ORDER BY d.Dispatch_Id", param, local);
         }
     }
 }

@@ -69,10 +69,7 @@ namespace ELROLIA_Repositories.Oms
 
         private async Task<List<DispatchModel>> Query(string where, string bag)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<DispatchModel>(DispatchRepository.Select("return_to_origin") + where + " ORDER BY d.Return_Id", new { bag })).ToList();
-            }
+            return await DB.List<DispatchModel>(DispatchRepository.Select("return_to_origin") + where + " ORDER BY d.Return_Id", new { bag });
         }
 
         public Task<bool> DeleteMbagCN(string Cn, string BagNo, uint BranchId)
