@@ -188,3 +188,31 @@ CREATE TABLE nav_pincode (
 -- == Issue 9: local routes ==
 
 -- == Issue 10: incidents, images ==
+
+CREATE TABLE incident_types (
+  Incident_Type_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Incident_Type_Name VARCHAR(100) NOT NULL
+);
+
+-- An incident noted on a CN (or a bag) at a branch.
+CREATE TABLE incidents (
+  Incident_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  CN_Number VARCHAR(20) NOT NULL,
+  Branch_Id INT NOT NULL,
+  Incident_Type_Id INT NOT NULL,
+  Remarks VARCHAR(500),
+  User_Id INT,
+  Incident_Date DATE NOT NULL,
+  Incident_Time TIME NOT NULL,
+  KEY (CN_Number, Branch_Id),
+  KEY (Incident_Date)
+);
+
+-- Images of the incidents of a CN at a branch.
+CREATE TABLE incident_images (
+  Image_Id INT AUTO_INCREMENT PRIMARY KEY,
+  CN_Number VARCHAR(20) NOT NULL,
+  Branch_Id INT NOT NULL,
+  Image MEDIUMBLOB NOT NULL,
+  KEY (CN_Number, Branch_Id)
+);

@@ -4,5 +4,7 @@ namespace ELROLIA_Models.Oms
     {
         public int Image_Id { get; set; }
         public string CN_Number { get; set; }
+        public int Branch_Id { get; set; }
+        public byte[] Image { get; set; }
     }
 }

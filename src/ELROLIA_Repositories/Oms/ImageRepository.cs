@@ -1,5 +1,5 @@
-using System;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Oms;
 
@@ -7,9 +7,16 @@ namespace ELROLIA_Repositories.Oms
 {
     public class ImageRepository : IImageRepository
     {
-        public Task<int> AddIncidentLogImage(ImageModel model)
+        /// <summary>
+        /// Stores the image of the incidents of a CN at a branch and returns its new Image_Id.
+        /// </summary>
+        public async Task<int> AddIncidentLogImage(ImageModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteScalarAsync<int>(@"INSERT INTO incident_images (CN_Number, Branch_Id, Image) VALUES (@CN_Number, @Branch_Id, @Image);
+                    SELECT LAST_INSERT_ID()", model);
+            }
         }
     }
 }
