@@ -43,15 +43,12 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         internal static async Task<List<IncidentReportModel>> Incidents(string join, string where, object param)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<IncidentReportModel>(@"SELECT DISTINCT i.Incident_Id, i.CN_Number, i.Remarks, i.Incident_Type_Id,
+            return await DB.List<IncidentReportModel>(@"SELECT DISTINCT i.Incident_Id, i.CN_Number, i.Remarks, i.Incident_Type_Id,
                     t.Incident_Type_Name, i.Branch_Id, b.Branch_Name, CAST(i.Incident_Date AS CHAR) AS Incident_Date, x.Trans_Id
                     FROM incidents i LEFT JOIN incident_types t ON t.Incident_Type_Id = i.Incident_Type_Id LEFT JOIN branches b ON b.Branch_Id = i.Branch_Id
                     " + join + @" (x.Item_No = i.CN_Number OR EXISTS (SELECT 1 FROM dispatch d LEFT JOIN dispatch p ON p.Item_No = d.Pbag
                         WHERE d.Item_No = i.CN_Number AND x.Item_No IN (d.Mbag, d.Pbag, p.Mbag)))
-                    WHERE i.Incident_Date BETWEEN @DateFrom AND @DateTo AND " + where + " ORDER BY i.Incident_Id", param)).ToList();
-            }
+                    WHERE i.Incident_Date BETWEEN @DateFrom AND @DateTo AND " + where + " ORDER BY i.Incident_Id", param);
         }
 
         /// <summary>
@@ -59,11 +56,8 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<GPSummeryModel>> GPSummaryReport(string Trans_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GPSummeryModel>("SELECT b.Branch_Name AS Destination, COUNT(*) AS Total FROM " + Load + PerDestination
-                    + " GROUP BY v.Destination_Id, b.Branch_Name ORDER BY b.Branch_Name", new { Trans_Id })).ToList();
-            }
+            return await DB.List<GPSummeryModel>("SELECT b.Branch_Name AS Destination, COUNT(*) AS Total FROM " + Load + PerDestination
+                    + " GROUP BY v.Destination_Id, b.Branch_Name ORDER BY b.Branch_Name", new { Trans_Id });
         }
 
         /// <summary>
@@ -84,11 +78,8 @@ namespace ELROLIA_Repositories.Global
 
         public async Task<List<VanLoadingModel>> AirportMovementReport(string Trans_Id, uint Branch_Id, bool isLocal)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                return (await con.QueryAsync<VanLoadingModel>(@"SELECT Trans_Id, Item_No, Branch_Id, Destination_Id, Pcs, Weight FROM airport_movement
-                    WHERE (@Trans_Id = '' OR Trans_Id = @Trans_Id) AND Branch_Id = @Branch_Id ORDER BY Airport_Movement_Id", new { Trans_Id, Branch_Id })).ToList();
-            }
+            return await DB.List<VanLoadingModel>(@"SELECT Trans_Id, Item_No, Branch_Id, Destination_Id, Pcs, Weight FROM airport_movement
+                    WHERE (@Trans_Id = '' OR Trans_Id = @Trans_Id) AND Branch_Id = @Branch_Id ORDER BY Airport_Movement_Id", new { Trans_Id, Branch_Id }, isLocal);
         }
 
         /// <summary>
@@ -96,14 +87,11 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<AirportSummaryModel>> AirportSummary(string DateFrom, uint Branch_Id, int Route_Id, bool isLocal)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                return (await con.QueryAsync<AirportSummaryModel>(@"SELECT m.Trans_Id, CAST(g.Trans_Date AS CHAR) AS Trans_Date, g.Van_No, g.Route_Id,
+            return await DB.List<AirportSummaryModel>(@"SELECT m.Trans_Id, CAST(g.Trans_Date AS CHAR) AS Trans_Date, g.Van_No, g.Route_Id,
                     COUNT(*) AS Total, SUM(m.Pcs) AS Pcs, SUM(m.Weight) AS Weight
                     FROM airport_movement m JOIN gatepass g ON g.Trans_Id = m.Trans_Id
                     WHERE m.Load_Date >= @DateFrom AND m.Branch_Id = @Branch_Id AND (@Route_Id = 0 OR g.Route_Id = @Route_Id)
-                    GROUP BY m.Trans_Id, g.Trans_Date, g.Van_No, g.Route_Id ORDER BY m.Trans_Id", new { DateFrom, Branch_Id, Route_Id })).ToList();
-            }
+                    GROUP BY m.Trans_Id, g.Trans_Date, g.Van_No, g.Route_Id ORDER BY m.Trans_Id", new { DateFrom, Branch_Id, Route_Id }, isLocal);
         }
 
         /// <summary>
@@ -145,10 +133,7 @@ namespace ELROLIA_Repositories.Global
 
         private async Task<List<AirportArrivalBalance>> Balance(string condition, string Trans_Id, uint Branch_Id, bool isLocal)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                return (await con.QueryAsync<AirportArrivalBalance>(Airport + condition + " ORDER BY m.Airport_Movement_Id", new { Trans_Id, Branch_Id })).ToList();
-            }
+            return await DB.List<AirportArrivalBalance>(Airport + condition + " ORDER BY m.Airport_Movement_Id", new { Trans_Id, Branch_Id }, isLocal);
         }
     }
 }

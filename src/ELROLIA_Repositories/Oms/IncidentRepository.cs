@@ -12,21 +12,15 @@ namespace ELROLIA_Repositories.Oms
     {
         public async Task<List<IncidentModel>> GetByCN(string CN)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<IncidentModel>(@"SELECT Incident_Id, CN_Number, Branch_Id, Incident_Type_Id, Remarks, User_Id,
+            return await DB.List<IncidentModel>(@"SELECT Incident_Id, CN_Number, Branch_Id, Incident_Type_Id, Remarks, User_Id,
                     CAST(Incident_Date AS CHAR) AS Incident_Date, CAST(Incident_Time AS CHAR) AS Incident_Time
-                    FROM incidents WHERE CN_Number = @CN ORDER BY Incident_Id", new { CN })).ToList();
-            }
+                    FROM incidents WHERE CN_Number = @CN ORDER BY Incident_Id", new { CN });
         }
 
         public async Task<bool> Add(IncidentModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync(@"INSERT INTO incidents (CN_Number, Branch_Id, Incident_Type_Id, Remarks, User_Id, Incident_Date, Incident_Time)
-                    VALUES (@CN_Number, @Branch_Id, @Incident_Type_Id, @Remarks, @User_Id, CURDATE(), CURTIME())", model) > 0;
-            }
+            return await DB.Execute(@"INSERT INTO incidents (CN_Number, Branch_Id, Incident_Type_Id, Remarks, User_Id, Incident_Date, Incident_Time)
+                    VALUES (@CN_Number, @Branch_Id, @Incident_Type_Id, @Remarks, @User_Id, CURDATE(), CURTIME())", model);
         }
 
         /// <summary>
@@ -63,10 +57,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<List<IncidentTypeModel>> GetIncidentType()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<IncidentTypeModel>("SELECT Incident_Type_Id, Incident_Type_Name FROM incident_types ORDER BY Incident_Type_Name")).ToList();
-            }
+            return await DB.List<IncidentTypeModel>("SELECT Incident_Type_Id, Incident_Type_Name FROM incident_types ORDER BY Incident_Type_Name");
         }
     }
 }
