@@ -187,4 +187,66 @@ CREATE TABLE nav_pincode (
 
 -- == Issue 9: local routes ==
 
+CREATE TABLE local_area_types (
+  Area_Type_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Area_Type_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE local_route_categories (
+  Route_Category_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Route_Category_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE local_route_types (
+  Route_Type_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Route_Type_Name VARCHAR(50) NOT NULL
+);
+
+-- Master routes of a station's hub; Route_Head_Code is numbered 1, 2, ... per station and hub.
+CREATE TABLE local_route_head (
+  Local_Route_Head_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Route_Head_Code INT NOT NULL,
+  Route_Head_Name VARCHAR(100) NOT NULL,
+  Station_Id INT UNSIGNED NOT NULL,
+  Hub_Id INT UNSIGNED NOT NULL,
+  Is_Active TINYINT(1) NOT NULL DEFAULT 1,
+  UNIQUE KEY (Station_Id, Hub_Id, Route_Head_Code)
+);
+
+-- Child routes of a master route; Local_Route_Details_Code is numbered 1, 2, ... per hub.
+CREATE TABLE local_route_details (
+  Local_Route_Details_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Local_Route_Details_Code INT NOT NULL,
+  Local_Route_Head_Id INT NOT NULL,
+  Route_Details_Name VARCHAR(100) NOT NULL,
+  Branch_Id INT UNSIGNED NOT NULL,
+  Hub_Id INT UNSIGNED NOT NULL,
+  Is_Active TINYINT(1) NOT NULL DEFAULT 1,
+  UNIQUE KEY (Hub_Id, Local_Route_Details_Code),
+  KEY (Local_Route_Head_Id)
+);
+
+-- Areas a child route covers.
+CREATE TABLE local_areas (
+  Local_Area_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Local_Route_Details_Id INT NOT NULL,
+  Area_Name VARCHAR(100) NOT NULL,
+  KEY (Local_Route_Details_Id)
+);
+
+-- Riders (leopards) assigned to child routes: one row per employee and route, re-activated
+-- rather than added again.
+CREATE TABLE local_route_assign (
+  Local_Route_Assign_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Emp_No INT UNSIGNED NOT NULL,
+  Emp_Name VARCHAR(100) NOT NULL,
+  Is_Active TINYINT(1) NOT NULL DEFAULT 1,
+  Local_Route_Head_Id INT NOT NULL,
+  Local_Route_Details_Id INT NOT NULL,
+  Branch_Id INT NOT NULL,
+  Hub_Id INT NOT NULL,
+  UNIQUE KEY (Local_Route_Details_Id, Emp_No),
+  KEY (Emp_No)
+);
+
 -- == Issue 10: incidents, images ==

@@ -392,9 +392,6 @@ namespace QuataTor.Oms
                 gr.IsSuccessfullyExecuted = true;
                 gr.Message = "ok";
                 gr.GenericObject = res;
-                // IsValid is set true above and then overwritten to false here, so a successful
-                // update still reports IsValid false.
-                gr.IsValid = false;
             }
             else
             {
@@ -436,10 +433,8 @@ namespace QuataTor.Oms
                         gr.IsValid = false;
                         gr.IsSuccessfullyExecuted = true;
                         gr.Message = "Already Exist!\n\nPlease Re-Active\n" + emp_route.Emp_No.ToString() + "-" + emp_route.Emp_Name;
-                        // GenericObject is active_route here, which is null on this path because
-                        // the active check above returned otherwise. The employee's own row goes
-                        // only into the message.
-                        gr.GenericObject = active_route;
+                        // The employee's own (inactive) row is returned, to be re-activated.
+                        gr.GenericObject = emp_route;
                         gr.IsValid = false;
                         return gr;
                     }

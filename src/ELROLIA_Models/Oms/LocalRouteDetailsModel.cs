@@ -8,5 +8,6 @@ namespace ELROLIA_Models.Oms
         public string Route_Details_Name { get; set; }
         public uint Branch_Id { get; set; }
         public uint Hub_Id { get; set; }
+        public bool Is_Active { get; set; }
     }
 }

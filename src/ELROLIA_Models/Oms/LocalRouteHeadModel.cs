@@ -7,5 +7,6 @@ namespace ELROLIA_Models.Oms
         public string Route_Head_Name { get; set; }
         public uint Station_Id { get; set; }
         public uint Hub_Id { get; set; }
+        public bool Is_Active { get; set; }
     }
 }
