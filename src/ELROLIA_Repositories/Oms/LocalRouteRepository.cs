@@ -27,18 +27,12 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<LocalRouteHeadModel> GetLocalMasterRouteByCode(int Route_Head_Code, uint Station_Id, uint Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<LocalRouteHeadModel>(HEAD + "WHERE Route_Head_Code = @Route_Head_Code AND Station_Id = @Station_Id AND Hub_Id = @Hub_Id", new { Route_Head_Code, Station_Id, Hub_Id });
-            }
+            return await DB.First<LocalRouteHeadModel>(HEAD + "WHERE Route_Head_Code = @Route_Head_Code AND Station_Id = @Station_Id AND Hub_Id = @Hub_Id", new { Route_Head_Code, Station_Id, Hub_Id });
         }
 
         public async Task<LocalRouteHeadModel> GetLocalMasterRouteByName(string Route_Head_Name, uint Station_Id, uint Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<LocalRouteHeadModel>(HEAD + "WHERE Route_Head_Name = @Route_Head_Name AND Station_Id = @Station_Id AND Hub_Id = @Hub_Id", new { Route_Head_Name, Station_Id, Hub_Id });
-            }
+            return await DB.First<LocalRouteHeadModel>(HEAD + "WHERE Route_Head_Name = @Route_Head_Name AND Station_Id = @Station_Id AND Hub_Id = @Hub_Id", new { Route_Head_Name, Station_Id, Hub_Id });
         }
 
         /// <summary>
@@ -46,18 +40,12 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<LocalRouteDetailsModel> GetLocalDetailsRouteByName(LocalRouteDetailsModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @Local_Route_Head_Id AND Route_Details_Name = @Route_Details_Name", model);
-            }
+            return await DB.First<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @Local_Route_Head_Id AND Route_Details_Name = @Route_Details_Name", model);
         }
 
         public async Task<LocalRouteDetailsModel> GetLocalDetailsRouteById(int LocalRouteHead_Id, int LocaRouteDetailsId, uint Branch_Id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @LocalRouteHead_Id AND Local_Route_Details_Id = @LocaRouteDetailsId AND Branch_Id = @Branch_Id", new { LocalRouteHead_Id, LocaRouteDetailsId, Branch_Id });
-            }
+            return await DB.First<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @LocalRouteHead_Id AND Local_Route_Details_Id = @LocaRouteDetailsId AND Branch_Id = @Branch_Id", new { LocalRouteHead_Id, LocaRouteDetailsId, Branch_Id });
         }
 
         /// <summary>
@@ -126,10 +114,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<List<LocalRouteAssignModel>> CheckRouteAlreadyAssigned(int Head_Id, int Details_Id, int Branch_Id, int Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalRouteAssignModel>(ASSIGN + "WHERE a.Local_Route_Head_Id = @Head_Id AND a.Local_Route_Details_Id = @Details_Id AND a.Branch_Id = @Branch_Id AND a.Hub_Id = @Hub_Id ORDER BY a.Local_Route_Assign_Id", new { Head_Id, Details_Id, Branch_Id, Hub_Id })).ToList();
-            }
+            return await DB.List<LocalRouteAssignModel>(ASSIGN + "WHERE a.Local_Route_Head_Id = @Head_Id AND a.Local_Route_Details_Id = @Details_Id AND a.Branch_Id = @Branch_Id AND a.Hub_Id = @Hub_Id ORDER BY a.Local_Route_Assign_Id", new { Head_Id, Details_Id, Branch_Id, Hub_Id });
         }
 
         /// <summary>
@@ -137,11 +122,8 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<bool> UpdateLeopardAssignedRoute(LocalRouteAssignModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync(@"UPDATE local_route_assign SET Is_Active = @Is_Active WHERE Emp_No = @Emp_No AND Local_Route_Head_Id = @Local_Route_Head_Id
-                    AND Local_Route_Details_Id = @Local_Route_Details_Id AND Branch_Id = @Branch_Id AND Hub_Id = @Hub_Id", model) > 0;
-            }
+            return await DB.Execute(@"UPDATE local_route_assign SET Is_Active = @Is_Active WHERE Emp_No = @Emp_No AND Local_Route_Head_Id = @Local_Route_Head_Id
+                    AND Local_Route_Details_Id = @Local_Route_Details_Id AND Branch_Id = @Branch_Id AND Hub_Id = @Hub_Id", model);
         }
 
         /// <summary>
@@ -149,10 +131,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<bool> ChangeMasterRouteStatus(LocalRouteAssignModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE local_route_head SET Is_Active = @Is_Active WHERE Local_Route_Head_Id = @Local_Route_Head_Id", model) > 0;
-            }
+            return await DB.Execute("UPDATE local_route_head SET Is_Active = @Is_Active WHERE Local_Route_Head_Id = @Local_Route_Head_Id", model);
         }
 
         /// <summary>
@@ -160,42 +139,27 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<bool> ChangeChildRouteStatus(LocalRouteAssignModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE local_route_details SET Is_Active = @Is_Active WHERE Local_Route_Details_Id = @Local_Route_Details_Id", model) > 0;
-            }
+            return await DB.Execute("UPDATE local_route_details SET Is_Active = @Is_Active WHERE Local_Route_Details_Id = @Local_Route_Details_Id", model);
         }
 
         public async Task<List<LocalAreaModel>> GetAreasByChildRoute(LocalRouteDetailsModel model)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalAreaModel>("SELECT Local_Area_Id, Local_Route_Details_Id, Area_Name FROM local_areas WHERE Local_Route_Details_Id = @Local_Route_Details_Id ORDER BY Local_Area_Id", model)).ToList();
-            }
+            return await DB.List<LocalAreaModel>("SELECT Local_Area_Id, Local_Route_Details_Id, Area_Name FROM local_areas WHERE Local_Route_Details_Id = @Local_Route_Details_Id ORDER BY Local_Area_Id", model);
         }
 
         public async Task<List<LocalAreaTypeModel>> GetLocalAreaType()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalAreaTypeModel>("SELECT Area_Type_Id, Area_Type_Name FROM local_area_types ORDER BY Area_Type_Id")).ToList();
-            }
+            return await DB.List<LocalAreaTypeModel>("SELECT Area_Type_Id, Area_Type_Name FROM local_area_types ORDER BY Area_Type_Id");
         }
 
         public async Task<List<LocalRouteCategoryModel>> GetLocalRouteCategory()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalRouteCategoryModel>("SELECT Route_Category_Id, Route_Category_Name FROM local_route_categories ORDER BY Route_Category_Id")).ToList();
-            }
+            return await DB.List<LocalRouteCategoryModel>("SELECT Route_Category_Id, Route_Category_Name FROM local_route_categories ORDER BY Route_Category_Id");
         }
 
         public async Task<List<LocalRouteTypeModel>> GetLocalRouteType()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalRouteTypeModel>("SELECT Route_Type_Id, Route_Type_Name FROM local_route_types ORDER BY Route_Type_Id")).ToList();
-            }
+            return await DB.List<LocalRouteTypeModel>("SELECT Route_Type_Id, Route_Type_Name FROM local_route_types ORDER BY Route_Type_Id");
         }
 
         /// <summary>
@@ -203,18 +167,12 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<LocalRouteAssignModel> GetLocalRouteAssignByEmployee(LocalRouteAssignModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<LocalRouteAssignModel>(ASSIGN + "WHERE a.Emp_No = @Emp_No AND a.Is_Active = 1 ORDER BY a.Local_Route_Assign_Id DESC LIMIT 1", model);
-            }
+            return await DB.First<LocalRouteAssignModel>(ASSIGN + "WHERE a.Emp_No = @Emp_No AND a.Is_Active = 1 ORDER BY a.Local_Route_Assign_Id DESC LIMIT 1", model);
         }
 
         public async Task<List<LocalRouteDetailsModel>> GetLocalDetailsRouteByHead(int LocalRouteHead_Id, uint Branch_Id, uint Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @LocalRouteHead_Id AND Branch_Id = @Branch_Id AND Hub_Id = @Hub_Id ORDER BY Local_Route_Details_Code", new { LocalRouteHead_Id, Branch_Id, Hub_Id })).ToList();
-            }
+            return await DB.List<LocalRouteDetailsModel>(DETAILS + "WHERE Local_Route_Head_Id = @LocalRouteHead_Id AND Branch_Id = @Branch_Id AND Hub_Id = @Hub_Id ORDER BY Local_Route_Details_Code", new { LocalRouteHead_Id, Branch_Id, Hub_Id });
         }
 
         /// <summary>
@@ -222,10 +180,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<List<LocalRouteAssignModel>> GetLeopardsAssigRoutesByChildCode(int Local_Route_Details_Code, uint Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<LocalRouteAssignModel>(ASSIGN + "JOIN local_route_details d ON d.Local_Route_Details_Id = a.Local_Route_Details_Id WHERE d.Local_Route_Details_Code = @Local_Route_Details_Code AND d.Hub_Id = @Hub_Id ORDER BY a.Local_Route_Assign_Id", new { Local_Route_Details_Code, Hub_Id })).ToList();
-            }
+            return await DB.List<LocalRouteAssignModel>(ASSIGN + "JOIN local_route_details d ON d.Local_Route_Details_Id = a.Local_Route_Details_Id WHERE d.Local_Route_Details_Code = @Local_Route_Details_Code AND d.Hub_Id = @Hub_Id ORDER BY a.Local_Route_Assign_Id", new { Local_Route_Details_Code, Hub_Id });
         }
     }
 }
