@@ -183,6 +183,44 @@ CREATE TABLE nav_pincode (
 
 -- == Issue 7: gatepasses, van time in / out ==
 
+-- Van routes of gatepasses and their stations in running order.
+CREATE TABLE van_routes (
+  Route_Id INT PRIMARY KEY,
+  Route_Name VARCHAR(100) NOT NULL,
+  Branch_Id INT
+);
+
+CREATE TABLE van_route_stations (
+  Route_Id INT NOT NULL,
+  Station_Id INT NOT NULL,
+  Seq_No INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (Route_Id, Station_Id)
+);
+
+-- NOCR: van trips without a gatepass, with their time out and in.
+CREATE TABLE nocr_trips (
+  Trans_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  Branch_Id INT NOT NULL,
+  Van_No VARCHAR(20),
+  Route_Id INT,
+  Trans_Date DATE,
+  Time_Out DATETIME,
+  Time_In DATETIME,
+  User_Id INT
+);
+
+-- Times out / in of a gatepass's van recorded at a station from the mobile app.
+CREATE TABLE gatepass_mobile_in_out (
+  Mobile_In_Out_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  Trans_Id BIGINT NOT NULL,
+  Branch_Id INT NOT NULL,
+  Station_Id INT,
+  Time_Out DATETIME,
+  Time_In DATETIME,
+  User_Id INT,
+  KEY (Trans_Id, Branch_Id)
+);
+
 -- == Issue 8: van loading, transfer, airport, van arrival ==
 
 -- == Issue 9: local routes ==

@@ -6,5 +6,7 @@ namespace ELROLIA_Models.Oms
         public string Van_No { get; set; }
         public int Route_Id { get; set; }
         public int Branch_Id { get; set; }
+        public string Trans_Date { get; set; }
+        public bool Is_Closed { get; set; }
     }
 }
