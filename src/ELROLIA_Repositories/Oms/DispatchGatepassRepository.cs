@@ -16,19 +16,13 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<List<GatepassModel>> GatepassList()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GatepassModel>(SelectGatepass + "ORDER BY Trans_Id")).ToList();
-            }
+            return await DB.List<GatepassModel>(SelectGatepass + "ORDER BY Trans_Id");
         }
 
         /// <summary>True when the gatepass was open and is closed now.</summary>
         public async Task<bool> CloseGatePass(long trans_id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE gatepass SET Is_Closed = 1 WHERE Trans_Id = @trans_id AND Is_Closed = 0", new { trans_id }) > 0;
-            }
+            return await DB.Execute("UPDATE gatepass SET Is_Closed = 1 WHERE Trans_Id = @trans_id AND Is_Closed = 0", new { trans_id });
         }
 
         /// <summary>Opens a gatepass and returns its new Trans_Id.</summary>
@@ -43,10 +37,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<List<GatepassModel>> GatepassOpenList(uint BranchId)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GatepassModel>(SelectGatepass + "WHERE Branch_Id = @BranchId AND Is_Closed = 0 ORDER BY Trans_Id", new { BranchId })).ToList();
-            }
+            return await DB.List<GatepassModel>(SelectGatepass + "WHERE Branch_Id = @BranchId AND Is_Closed = 0 ORDER BY Trans_Id", new { BranchId });
         }
 
         /// <summary>Online when OnlineApp or not Local; Close closes the gatepass before it is read.</summary>
@@ -60,10 +51,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<GatepassModel> JobCardReport(long trans_id, int Branch_Id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<GatepassModel>(GatepassByTrans, new { trans_id, Branch_Id });
-            }
+            return await DB.First<GatepassModel>(GatepassByTrans, new { trans_id, Branch_Id });
         }
 
         /// <summary>The dispatch rows (contents) of the bags loaded on the gatepass.</summary>
@@ -92,10 +80,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<List<GatepassModel>> getGatepassDetail(double Trans_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GatepassModel>(SelectGatepass + "WHERE Trans_Id = @Trans_Id", new { Trans_Id = (long)Trans_Id })).ToList();
-            }
+            return await DB.List<GatepassModel>(SelectGatepass + "WHERE Trans_Id = @Trans_Id", new { Trans_Id = (long)Trans_Id });
         }
 
         /// <summary>Items, pieces and weight loaded per destination.</summary>

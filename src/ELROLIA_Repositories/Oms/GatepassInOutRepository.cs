@@ -24,10 +24,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<GatepassInOutModel> GetGatepassById(long trans_id, uint branch_id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<GatepassInOutModel>(SelectGatepass + "WHERE Trans_Id = @trans_id AND Branch_Id = @branch_id", new { trans_id, branch_id });
-            }
+            return await DB.First<GatepassInOutModel>(SelectGatepass + "WHERE Trans_Id = @trans_id AND Branch_Id = @branch_id", new { trans_id, branch_id });
         }
 
         /// <summary>The branch's gatepasses of the period with their times out and in.</summary>
@@ -43,10 +40,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<GatepassInOutModel> GetNocrByTransId(long trans_id, uint branch)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<GatepassInOutModel>(SelectNocr + "WHERE Trans_Id = @trans_id AND Branch_Id = @branch", new { trans_id, branch });
-            }
+            return await DB.First<GatepassInOutModel>(SelectNocr + "WHERE Trans_Id = @trans_id AND Branch_Id = @branch", new { trans_id, branch });
         }
 
         /// <summary>The stations of the gatepass's route in running order.</summary>
@@ -84,10 +78,7 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>The gatepasses whose van has no time in yet.</summary>
         public async Task<List<GatepassInOutModel>> GatepassInOutList()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GatepassInOutModel>(SelectGatepass + "WHERE Time_In IS NULL ORDER BY Trans_Id")).ToList();
-            }
+            return await DB.List<GatepassInOutModel>(SelectGatepass + "WHERE Time_In IS NULL ORDER BY Trans_Id");
         }
 
         private static async Task<List<GatepassInOutModel>> Report(bool isLocal, string DateFrom, string DateTo, uint BranchId)
