@@ -175,6 +175,92 @@ CREATE TABLE nav_pincode (
 
 -- == Issue 3: global lookups ==
 
+CREATE TABLE departments (
+  Department_Id INT PRIMARY KEY,
+  Department_Name VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE clients (
+  Client_Id INT PRIMARY KEY,
+  Client_Name VARCHAR(100) NOT NULL,
+  City_Id INT,
+  KEY (City_Id)
+);
+
+CREATE TABLE courier_types (
+  Courier_Type_Id INT PRIMARY KEY,
+  Courier_Type_Name VARCHAR(50) NOT NULL
+);
+
+-- Book types (Book_Type_Old: the type's id in the old system).
+CREATE TABLE book_types (
+  Book_Type_Id INT PRIMARY KEY,
+  Book_Type_Name VARCHAR(50) NOT NULL,
+  Book_Type_Old INT
+);
+
+-- Products; GetDivisions lists them.
+CREATE TABLE products (
+  Product_Id INT PRIMARY KEY,
+  Product_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE product_series (
+  Series_Id INT PRIMARY KEY,
+  Series_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE provinces (
+  Province_Id INT PRIMARY KEY,
+  Province_Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE special_instructions (
+  Instruction_Id INT PRIMARY KEY,
+  Instruction_Name VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE employees (
+  Emp_No VARCHAR(20) PRIMARY KEY,
+  Emp_Name VARCHAR(100),
+  Branch_Id INT
+);
+
+CREATE TABLE express_centers (
+  Express_Center_Id INT PRIMARY KEY,
+  Express_Center_Name VARCHAR(100) NOT NULL,
+  City_Id INT
+);
+
+-- CN ranges (digits) recorded for a branch by CommonLogic.AddBook.
+CREATE TABLE branch_books (
+  Branch_Book_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Start_Range BIGINT NOT NULL,
+  End_Range BIGINT NOT NULL,
+  Branch_Id INT NOT NULL,
+  Add_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- The shipper's advice on a CN held at a branch.
+CREATE TABLE shipper_advices (
+  Shipper_Advice_Id INT AUTO_INCREMENT PRIMARY KEY,
+  CN_Number VARCHAR(20) NOT NULL,
+  Branch_Id INT NOT NULL,
+  Advice VARCHAR(255),
+  KEY (CN_Number)
+);
+
+-- The branch a (COD) CN is returned to.
+CREATE TABLE return_locations (
+  CN_Number VARCHAR(20) PRIMARY KEY,
+  Return_Location_Id INT NOT NULL
+);
+
+-- Update addresses of the Navigator desktop app.
+CREATE TABLE nav_desk_update (
+  Update_Url VARCHAR(255) NOT NULL
+);
+
 -- == Issue 4: packet receive, reference CNs, e-ship ==
 
 -- == Issue 5: booklets ==

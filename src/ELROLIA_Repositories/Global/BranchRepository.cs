@@ -17,14 +17,26 @@ namespace ELROLIA_Repositories.Global
             }
         }
 
-        public Task<List<BranchModel>> GetAllBranchesGroupByName()
+        /// <summary>
+        /// One row per branch name (its lowest id).
+        /// </summary>
+        public async Task<List<BranchModel>> GetAllBranchesGroupByName()
         {
-            throw new System.NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<BranchModel>("SELECT MIN(Branch_Id) AS Branch_Id, Branch_Name FROM branches GROUP BY Branch_Name ORDER BY Branch_Name")).ToList();
+            }
         }
 
-        public Task<List<CityModel>> GetAllCitiesGroupByName()
+        /// <summary>
+        /// One row per city name (its lowest id).
+        /// </summary>
+        public async Task<List<CityModel>> GetAllCitiesGroupByName()
         {
-            throw new System.NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CityModel>("SELECT MIN(City_Id) AS City_Id, City_Name FROM cities GROUP BY City_Name ORDER BY City_Name")).ToList();
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -8,14 +9,20 @@ namespace ELROLIA_Repositories.Global
 {
     public class CityRepository : ICityRepository
     {
-        public Task<List<CityModel>> GetAllCities()
+        public async Task<List<CityModel>> GetAllCities()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CityModel>("SELECT City_Id, City_Name, Zone FROM cities ORDER BY City_Name")).ToList();
+            }
         }
 
-        public Task<List<DepartmentModel>> GetAllDepartments()
+        public async Task<List<DepartmentModel>> GetAllDepartments()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<DepartmentModel>("SELECT Department_Id, Department_Name FROM departments ORDER BY Department_Name")).ToList();
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -8,14 +9,20 @@ namespace ELROLIA_Repositories.Global
 {
     public class ClientRepository : IClientRepository
     {
-        public Task<List<ClientModel>> GetAllClients()
+        public async Task<List<ClientModel>> GetAllClients()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients ORDER BY Client_Name")).ToList();
+            }
         }
 
-        public Task<List<ClientModel>> GetClientsByCity(int City_Id)
+        public async Task<List<ClientModel>> GetClientsByCity(int City_Id)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients WHERE City_Id = @City_Id ORDER BY Client_Name", new { City_Id })).ToList();
+            }
         }
     }
 }

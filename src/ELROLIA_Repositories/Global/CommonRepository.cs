@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Global;
@@ -9,9 +13,12 @@ namespace ELROLIA_Repositories.Global
 {
     public class CommonRepository : ICommonRepository
     {
+        /// <summary>
+        /// The item's latest row of the status table (highest Status_Id) at any branch, or null.
+        /// </summary>
         public Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            throw new NotImplementedException();
+            return One<TrackinigViewModel>(true, "SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
         }
 
         public Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
@@ -19,114 +26,213 @@ namespace ELROLIA_Repositories.Global
             throw new NotImplementedException();
         }
 
-        public Task<List<UserCounterModel>> getUserCounter(uint Branchid, string eDate)
+        /// <summary>
+        /// Rows of the status table per user at that branch on that date (eDate: yyyy-MM-dd).
+        /// </summary>
+        public async Task<List<UserCounterModel>> getUserCounter(uint Branchid, string eDate)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<UserCounterModel>("SELECT User_Id, COUNT(*) AS Total FROM shipment_status WHERE Branch_Id = @Branchid AND Status_Date = @eDate GROUP BY User_Id ORDER BY User_Id", new { Branchid, eDate })).ToList();
+            }
         }
 
+        /// <summary>
+        /// AES with a random IV (prefixed to the output), Base64; the key is the SHA-256 of
+        /// ELROLIA_CRYPT_KEY (default "elrolia").
+        /// </summary>
         public Task<string> Encrypt(string textToEncrypt)
         {
-            throw new NotImplementedException();
+            using (var aes = Cipher())
+            {
+                byte[] iv = RandomNumberGenerator.GetBytes(16);
+                byte[] data = aes.EncryptCbc(Encoding.UTF8.GetBytes(textToEncrypt), iv);
+                return Task.FromResult(Convert.ToBase64String(iv.Concat(data).ToArray()));
+            }
         }
 
         public Task<string> Decrypt(string textToDecrypt)
         {
-            throw new NotImplementedException();
+            byte[] all = Convert.FromBase64String(textToDecrypt);
+            using (var aes = Cipher())
+            {
+                return Task.FromResult(Encoding.UTF8.GetString(aes.DecryptCbc(all.AsSpan(16), all.AsSpan(0, 16))));
+            }
         }
 
-        public Task<bool> AddBook(string CnFrom, string CnTo, string BranchId, bool IsOnline)
+        /// <summary>
+        /// Records the CN range (digits) for the branch in the online or local database.
+        /// </summary>
+        public async Task<bool> AddBook(string CnFrom, string CnTo, string BranchId, bool IsOnline)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Pick(!IsOnline))
+            {
+                return await con.ExecuteAsync("INSERT INTO branch_books (Start_Range, End_Range, Branch_Id) VALUES (@CnFrom, @CnTo, @BranchId)", new { CnFrom, CnTo, BranchId }) > 0;
+            }
         }
 
         public Task<List<BookTypeModel>> GetAllBooksType()
         {
-            throw new NotImplementedException();
+            return All<BookTypeModel>("SELECT Book_Type_Id, Book_Type_Name, Book_Type_Old FROM book_types ORDER BY Book_Type_Id");
         }
 
         public Task<List<ProductSeriesModel>> GetProductSeries()
         {
-            throw new NotImplementedException();
+            return All<ProductSeriesModel>("SELECT Series_Id, Series_Name FROM product_series ORDER BY Series_Id");
         }
 
+        /// <summary>
+        /// The COD booking (Cod_Amount > 0) of the CN whose destination is this branch, or null.
+        /// </summary>
         public Task<BookingModel> ValidateCashCODDest(string Cn, uint BranchId, bool IsOnline)
         {
-            throw new NotImplementedException();
+            return One<BookingModel>(!IsOnline, "SELECT CN_Number, Origin_Id, Destination_Id FROM bookings WHERE CN_Number = @Cn AND Destination_Id = @BranchId AND Cod_Amount > 0", new { Cn, BranchId });
         }
 
-        public Task<bool> IsCod(string Short_CN)
+        /// <summary>
+        /// True when the CN's digits lie in a COD range.
+        /// </summary>
+        public async Task<bool> IsCod(string Short_CN)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM cod_ranges WHERE @Short_CN BETWEEN Start_Range AND End_Range", new { Short_CN }) > 0;
+            }
         }
 
-        public Task<bool> IsCodLocal(string Short_CN, string FullCn, bool IsLoginBarcode)
+        /// <summary>
+        /// True when the local database holds a COD booking (Cod_Amount > 0) of the CN: the full
+        /// CN when IsLoginBarcode, else any CN with the digits Short_CN.
+        /// </summary>
+        public async Task<bool> IsCodLocal(string Short_CN, string FullCn, bool IsLoginBarcode)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM bookings WHERE Cod_Amount > 0 AND IF(@IsLoginBarcode, CN_Number = @FullCn, SUBSTRING(CN_Number, 3) = @Short_CN)", new { Short_CN, FullCn, IsLoginBarcode }) > 0;
+            }
         }
 
         public Task<List<ProvinceModel>> GetProvinces()
         {
-            throw new NotImplementedException();
+            return All<ProvinceModel>("SELECT Province_Id, Province_Name FROM provinces ORDER BY Province_Name");
         }
 
         public Task<ShipperAdviceModel> ValidateShipperAdviceOnline(string Cn, uint BranchId)
         {
-            throw new NotImplementedException();
+            return ShipperAdvice(false, Cn, BranchId);
         }
 
         public Task<ShipperAdviceModel> ValidateShipperAdviceLocal(string Cn, uint BranchId)
         {
-            throw new NotImplementedException();
+            return ShipperAdvice(true, Cn, BranchId);
         }
 
         public Task<CodDownloadModel> ValidateReturnLocationOnline(string Cn, uint BranchId)
         {
-            throw new NotImplementedException();
+            return ReturnLocation(false, Cn, BranchId);
         }
 
         public Task<CodDownloadModel> ValidateReturnLocationLocal(string Cn, uint BranchId)
         {
-            throw new NotImplementedException();
+            return ReturnLocation(true, Cn, BranchId);
         }
 
         public Task<EmployeeModel> GetByEmployeeNo(string EmpNo, uint BranchId)
         {
-            throw new NotImplementedException();
+            return One<EmployeeModel>(true, "SELECT Emp_No, Emp_Name, Branch_Id FROM employees WHERE Emp_No = @EmpNo AND Branch_Id = @BranchId", new { EmpNo, BranchId });
         }
 
         public Task<List<CODRange>> GetCodRanges()
         {
-            throw new NotImplementedException();
+            return All<CODRange>("SELECT Start_Range, End_Range, Origin_Id FROM cod_ranges ORDER BY Start_Range");
         }
 
-        public Task<bool> CheckTerminalStatus(string CN)
+        /// <summary>
+        /// True when the CN's latest status is AR or AC: it has reached its destination terminal.
+        /// </summary>
+        public async Task<bool> CheckTerminalStatus(string CN)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                string status = await con.ExecuteScalarAsync<string>("SELECT Status FROM shipment_status WHERE Item_No = @CN ORDER BY Status_Id DESC LIMIT 1", new { CN });
+                return status == "AR" || status == "AC";
+            }
         }
 
-        public Task<bool> UpdateNavPincode()
+        /// <summary>
+        /// Replaces the stored Navigator pincode with a new random one of 6 digits.
+        /// </summary>
+        public async Task<bool> UpdateNavPincode()
         {
-            throw new NotImplementedException();
+            string Pincode = RandomNumberGenerator.GetInt32(1000000).ToString("D6");
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("UPDATE nav_pincode SET Pincode = @Pincode", new { Pincode }) > 0;
+            }
         }
 
         public Task<NavDeskUpdateModel> GetNavDeskUpdateURLs()
         {
-            throw new NotImplementedException();
+            return One<NavDeskUpdateModel>(true, "SELECT Update_Url FROM nav_desk_update LIMIT 1", null);
         }
 
-        public Task<List<ExpressCenterModel>> GetExpressCenters(ExpressCenterModel model)
+        /// <summary>
+        /// Express centers matching the model's set fields (0 or empty: any); the name matches in
+        /// part.
+        /// </summary>
+        public async Task<List<ExpressCenterModel>> GetExpressCenters(ExpressCenterModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<ExpressCenterModel>("SELECT Express_Center_Id, Express_Center_Name, City_Id FROM express_centers WHERE (@Express_Center_Id = 0 OR Express_Center_Id = @Express_Center_Id) AND (@City_Id = 0 OR City_Id = @City_Id) AND (IFNULL(@Express_Center_Name, '') = '' OR Express_Center_Name LIKE CONCAT('%', @Express_Center_Name, '%')) ORDER BY Express_Center_Name", model)).ToList();
+            }
         }
 
         public Task<List<ProductModel>> GetDivisions()
         {
-            throw new NotImplementedException();
+            return All<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Id");
         }
 
         public Task<List<InstructionModel>> GetSpecialInstructions()
         {
-            throw new NotImplementedException();
+            return All<InstructionModel>("SELECT Instruction_Id, Instruction_Name FROM special_instructions ORDER BY Instruction_Id");
+        }
+
+        private static Task<ShipperAdviceModel> ShipperAdvice(bool isLocal, string Cn, uint BranchId)
+        {
+            return One<ShipperAdviceModel>(isLocal, "SELECT CN_Number, Advice FROM shipper_advices WHERE CN_Number = @Cn AND Branch_Id = @BranchId ORDER BY Shipper_Advice_Id DESC LIMIT 1", new { Cn, BranchId });
+        }
+
+        /// <summary>
+        /// The CN's return location when it is this branch, else null.
+        /// </summary>
+        private static Task<CodDownloadModel> ReturnLocation(bool isLocal, string Cn, uint BranchId)
+        {
+            return One<CodDownloadModel>(isLocal, "SELECT CN_Number, Return_Location_Id FROM return_locations WHERE CN_Number = @Cn AND Return_Location_Id = @BranchId", new { Cn, BranchId });
+        }
+
+        private static async Task<List<T>> All<T>(string sql)
+        {
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<T>(sql)).ToList();
+            }
+        }
+
+        private static async Task<T> One<T>(bool isLocal, string sql, object param)
+        {
+            using (var con = DB.Pick(isLocal))
+            {
+                return await con.QueryFirstOrDefaultAsync<T>(sql, param);
+            }
+        }
+
+        private static Aes Cipher()
+        {
+            string key = Environment.GetEnvironmentVariable("ELROLIA_CRYPT_KEY");
+            var aes = Aes.Create();
+            aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(string.IsNullOrEmpty(key) ? "elrolia" : key));
+            return aes;
         }
     }
 }

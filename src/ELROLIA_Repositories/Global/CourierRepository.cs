@@ -1,6 +1,7 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -8,29 +9,50 @@ namespace ELROLIA_Repositories.Global
 {
     public class CourierRepository : ICourierRepository
     {
-        public Task<CourierModel> AddCourier(CourierModel model)
+        private const string Columns = "SELECT Cour_ID, Cour_Code, Cour_Name, Station_ID, Courier_Type_Id FROM couriers ";
+
+        /// <summary>
+        /// Saves the rider and returns it with its new Cour_ID.
+        /// </summary>
+        public async Task<CourierModel> AddCourier(CourierModel model)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                model.Cour_ID = await con.ExecuteScalarAsync<int>("INSERT INTO couriers (Cour_Code, Cour_Name, Station_ID, Courier_Type_Id) VALUES (@Cour_Code, @Cour_Name, @Station_ID, @Courier_Type_Id); SELECT LAST_INSERT_ID();", model);
+                return model;
+            }
         }
 
-        public Task<bool> CheckCourierCodeExists(int Station_ID, string Cour_Code)
+        public async Task<bool> CheckCourierCodeExists(int Station_ID, string Cour_Code)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM couriers WHERE Station_ID = @Station_ID AND Cour_Code = @Cour_Code", new { Station_ID, Cour_Code }) > 0;
+            }
         }
 
-        public Task<bool> DeleteCourierByID(int Cour_ID)
+        public async Task<bool> DeleteCourierByID(int Cour_ID)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return await con.ExecuteAsync("DELETE FROM couriers WHERE Cour_ID = @Cour_ID", new { Cour_ID }) > 0;
+            }
         }
 
-        public Task<List<CourierModel>> GetAllCouriers(uint branch_id)
+        public async Task<List<CourierModel>> GetAllCouriers(uint branch_id)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CourierModel>(Columns + "WHERE Station_ID = @branch_id ORDER BY Cour_Code", new { branch_id })).ToList();
+            }
         }
 
-        public Task<List<CourierModel>> GetAllGlobalCouriers()
+        public async Task<List<CourierModel>> GetAllGlobalCouriers()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CourierModel>(Columns + "ORDER BY Station_ID, Cour_Code")).ToList();
+            }
         }
     }
 }

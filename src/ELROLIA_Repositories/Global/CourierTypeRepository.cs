@@ -1,6 +1,7 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -8,9 +9,12 @@ namespace ELROLIA_Repositories.Global
 {
     public class CourierTypeRepository : ICourierTypeRepository
     {
-        public Task<List<CourierTypeModel>> GetAllCourierType()
+        public async Task<List<CourierTypeModel>> GetAllCourierType()
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                return (await con.QueryAsync<CourierTypeModel>("SELECT Courier_Type_Id, Courier_Type_Name FROM courier_types ORDER BY Courier_Type_Id")).ToList();
+            }
         }
     }
 }
