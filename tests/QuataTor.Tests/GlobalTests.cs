@@ -117,7 +117,9 @@ namespace QuataTor.Tests
         {
             Status("KH1", "RC", 5); Status("KH2", "RC", 5); Status("KH1", "DP", 6);
             Db.Local("UPDATE shipment_status SET Status_Date = '2024-05-02' WHERE User_Id = 6");
-            Assert.Equal(new[] { "5:2" }, (await l.GetUserCounter(1, "2024-05-01")).Select(x => x.User_Id + ":" + x.Total));
+            Db.Clear("users");
+            Db.Local("INSERT INTO users (User_Id, User_Name, User_Password) VALUES (5, 'ali', '')");
+            Assert.Equal(new[] { "ali:2" }, (await l.GetUserCounter(1, "2024-05-01")).Select(x => x.User_Name + ":" + x.Total));
         }
 
         [Fact]
@@ -125,7 +127,9 @@ namespace QuataTor.Tests
         {
             Db.Local("INSERT INTO nav_pincode VALUES ('111111'); INSERT INTO nav_desk_update VALUES ('https://x.org/nav')");
             Assert.True(await l.UpdateNavPincode());
-            Assert.Equal(1, Db.Scalar<int>("SELECT COUNT(*) FROM nav_pincode WHERE Pincode RLIKE '^[0-9]{6}$' AND Pincode <> '111111'"));
+            var login = new QuataTor.User.LoginLogic();
+            Assert.True(await login.VerifyPincode(Db.Scalar<string>("SELECT Pincode FROM nav_pincode")));
+            Assert.False(await login.VerifyPincode("111111"));
             Assert.Equal("https://x.org/nav", (await l.GetNavDeskUpdateURLs()).Update_Url);
         }
     }

@@ -19,10 +19,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<BranchModel>> GetAllBranchesGroupByName()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<BranchModel>("SELECT MIN(Branch_Id) AS Branch_Id, Branch_Name FROM branches GROUP BY Branch_Name ORDER BY Branch_Name")).ToList();
-            }
+            return await DB.List<BranchModel>("SELECT MIN(Branch_Id) AS Branch_Id, Branch_Name FROM branches GROUP BY Branch_Name ORDER BY Branch_Name");
         }
 
         /// <summary>
@@ -30,10 +27,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<CityModel>> GetAllCitiesGroupByName()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CityModel>("SELECT MIN(City_Id) AS City_Id, City_Name FROM cities GROUP BY City_Name ORDER BY City_Name")).ToList();
-            }
+            return await DB.List<CityModel>("SELECT MIN(City_Id) AS City_Id, City_Name FROM cities GROUP BY City_Name ORDER BY City_Name");
         }
     }
 }

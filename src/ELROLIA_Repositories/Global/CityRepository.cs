@@ -11,18 +11,12 @@ namespace ELROLIA_Repositories.Global
     {
         public async Task<List<CityModel>> GetAllCities()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CityModel>("SELECT City_Id, City_Name, Zone FROM cities ORDER BY City_Name")).ToList();
-            }
+            return await DB.List<CityModel>("SELECT City_Id, City_Name, Zone FROM cities ORDER BY City_Name");
         }
 
         public async Task<List<DepartmentModel>> GetAllDepartments()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<DepartmentModel>("SELECT Department_Id, Department_Name FROM departments ORDER BY Department_Name")).ToList();
-            }
+            return await DB.List<DepartmentModel>("SELECT Department_Id, Department_Name FROM departments ORDER BY Department_Name");
         }
     }
 }

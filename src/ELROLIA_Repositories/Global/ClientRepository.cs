@@ -11,18 +11,12 @@ namespace ELROLIA_Repositories.Global
     {
         public async Task<List<ClientModel>> GetAllClients()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients ORDER BY Client_Name")).ToList();
-            }
+            return await DB.List<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients ORDER BY Client_Name");
         }
 
         public async Task<List<ClientModel>> GetClientsByCity(int City_Id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients WHERE City_Id = @City_Id ORDER BY Client_Name", new { City_Id })).ToList();
-            }
+            return await DB.List<ClientModel>("SELECT Client_Id, Client_Name, City_Id FROM clients WHERE City_Id = @City_Id ORDER BY Client_Name", new { City_Id });
         }
     }
 }

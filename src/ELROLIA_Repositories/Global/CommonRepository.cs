@@ -31,10 +31,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<UserCounterModel>> getUserCounter(uint Branchid, string eDate)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<UserCounterModel>("SELECT User_Id, COUNT(*) AS Total FROM shipment_status WHERE Branch_Id = @Branchid AND Status_Date = @eDate GROUP BY User_Id ORDER BY User_Id", new { Branchid, eDate })).ToList();
-            }
+            return await DB.List<UserCounterModel>("SELECT s.User_Id, u.User_Name, COUNT(*) AS Total FROM shipment_status s LEFT JOIN users u ON u.User_Id = s.User_Id WHERE s.Branch_Id = @Branchid AND s.Status_Date = @eDate GROUP BY s.User_Id, u.User_Name ORDER BY s.User_Id", new { Branchid, eDate });
         }
 
         /// <summary>
@@ -65,10 +62,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<bool> AddBook(string CnFrom, string CnTo, string BranchId, bool IsOnline)
         {
-            using (var con = DB.Pick(!IsOnline))
-            {
-                return await con.ExecuteAsync("INSERT INTO branch_books (Start_Range, End_Range, Branch_Id) VALUES (@CnFrom, @CnTo, @BranchId)", new { CnFrom, CnTo, BranchId }) > 0;
-            }
+            return await DB.Execute("INSERT INTO branch_books (Start_Range, End_Range, Branch_Id) VALUES (@CnFrom, @CnTo, @BranchId)", new { CnFrom, CnTo, BranchId }, !IsOnline);
         }
 
         public Task<List<BookTypeModel>> GetAllBooksType()
@@ -165,10 +159,7 @@ namespace ELROLIA_Repositories.Global
         public async Task<bool> UpdateNavPincode()
         {
             string Pincode = RandomNumberGenerator.GetInt32(1000000).ToString("D6");
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE nav_pincode SET Pincode = @Pincode", new { Pincode }) > 0;
-            }
+            return await DB.Execute("UPDATE nav_pincode SET Pincode = @Pincode", new { Pincode });
         }
 
         public Task<NavDeskUpdateModel> GetNavDeskUpdateURLs()
@@ -182,10 +173,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<ExpressCenterModel>> GetExpressCenters(ExpressCenterModel model)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<ExpressCenterModel>("SELECT Express_Center_Id, Express_Center_Name, City_Id FROM express_centers WHERE (@Express_Center_Id = 0 OR Express_Center_Id = @Express_Center_Id) AND (@City_Id = 0 OR City_Id = @City_Id) AND (IFNULL(@Express_Center_Name, '') = '' OR Express_Center_Name LIKE CONCAT('%', @Express_Center_Name, '%')) ORDER BY Express_Center_Name", model)).ToList();
-            }
+            return await DB.List<ExpressCenterModel>("SELECT Express_Center_Id, Express_Center_Name, City_Id FROM express_centers WHERE (@Express_Center_Id = 0 OR Express_Center_Id = @Express_Center_Id) AND (@City_Id = 0 OR City_Id = @City_Id) AND (IFNULL(@Express_Center_Name, '') = '' OR Express_Center_Name LIKE CONCAT('%', @Express_Center_Name, '%')) ORDER BY Express_Center_Name", model);
         }
 
         public Task<List<ProductModel>> GetDivisions()
@@ -213,18 +201,12 @@ namespace ELROLIA_Repositories.Global
 
         private static async Task<List<T>> All<T>(string sql)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<T>(sql)).ToList();
-            }
+            return await DB.List<T>(sql);
         }
 
         private static async Task<T> One<T>(bool isLocal, string sql, object param)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                return await con.QueryFirstOrDefaultAsync<T>(sql, param);
-            }
+            return await DB.First<T>(sql, param, isLocal);
         }
 
         private static Aes Cipher()

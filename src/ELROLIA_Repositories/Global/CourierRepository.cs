@@ -33,26 +33,17 @@ namespace ELROLIA_Repositories.Global
 
         public async Task<bool> DeleteCourierByID(int Cour_ID)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("DELETE FROM couriers WHERE Cour_ID = @Cour_ID", new { Cour_ID }) > 0;
-            }
+            return await DB.Execute("DELETE FROM couriers WHERE Cour_ID = @Cour_ID", new { Cour_ID });
         }
 
         public async Task<List<CourierModel>> GetAllCouriers(uint branch_id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CourierModel>(Columns + "WHERE Station_ID = @branch_id ORDER BY Cour_Code", new { branch_id })).ToList();
-            }
+            return await DB.List<CourierModel>(Columns + "WHERE Station_ID = @branch_id ORDER BY Cour_Code", new { branch_id });
         }
 
         public async Task<List<CourierModel>> GetAllGlobalCouriers()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CourierModel>(Columns + "ORDER BY Station_ID, Cour_Code")).ToList();
-            }
+            return await DB.List<CourierModel>(Columns + "ORDER BY Station_ID, Cour_Code");
         }
     }
 }

@@ -11,10 +11,7 @@ namespace ELROLIA_Repositories.Global
     {
         public async Task<List<CourierTypeModel>> GetAllCourierType()
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<CourierTypeModel>("SELECT Courier_Type_Id, Courier_Type_Name FROM courier_types ORDER BY Courier_Type_Id")).ToList();
-            }
+            return await DB.List<CourierTypeModel>("SELECT Courier_Type_Id, Courier_Type_Name FROM courier_types ORDER BY Courier_Type_Id");
         }
     }
 }
