@@ -270,9 +270,23 @@ namespace QuataTor.Oms
             return repo.WithoutPrefixLanterio(ShortCn);
         }
 
-        public Task<GenericResponse> GetLastStatus(string cn, string cn_ref)
+        public async Task<GenericResponse> GetLastStatus(string cn, string cn_ref)
         {
-            throw new NotImplementedException();
+
+            try
+            {
+                gr.GenericObject = await repo.GetLastStatus(cn, cn_ref);
+                gr.IsSuccessfullyExecuted = true;
+                gr.Message = GenericMessages.Ok();
+                gr.TypeOfMessage = GenericEnums.MessageType.Success;
+            }
+            catch (Exception ex)
+            {
+                gr.IsSuccessfullyExecuted = false;
+                gr.TypeOfMessage = GenericEnums.MessageType.Error;
+                gr.Message = ex.Message;
+            }
+            return gr;
         }
 
         public async Task<GenericResponse> GetEshipByCN(string cn)
