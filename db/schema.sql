@@ -31,6 +31,7 @@ CREATE TABLE couriers (
 CREATE TABLE shipment_status (
   Status_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
   Item_No VARCHAR(20) NOT NULL,
+  CN_Ref VARCHAR(20),
   Status CHAR(2) NOT NULL,
   Branch_Id INT NOT NULL,
   Destination_Id INT,
@@ -72,7 +73,8 @@ CREATE TABLE bookings (
   Pcs INT,
   Weight DECIMAL(10,2),
   Cod_Amount DECIMAL(12,2) NOT NULL DEFAULT 0,
-  Book_Date DATE
+  Book_Date DATE,
+  Mail_No INT NOT NULL DEFAULT 0
 );
 
 -- CN ranges of cash-on-delivery booklets.
@@ -176,6 +178,46 @@ CREATE TABLE nav_pincode (
 -- == Issue 3: global lookups ==
 
 -- == Issue 4: packet receive, reference CNs, e-ship ==
+
+-- CNs received at the branch from riders (RC); CN_Ref '' when the whole CN is received.
+-- Is_Synced: copied to the online database (UpdateDataToElroliaDB).
+CREATE TABLE packet_receive (
+  Receive_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  CN_Number VARCHAR(20) NOT NULL,
+  CN_Ref VARCHAR(20) NOT NULL DEFAULT '',
+  Branch_Id INT NOT NULL,
+  Courier_Id INT,
+  Cour_Code VARCHAR(20),
+  Cour_Name VARCHAR(100),
+  Receive_Type_Id INT,
+  Book_Type_Id INT,
+  Origin_Id INT,
+  Receive_Date DATE NOT NULL,
+  Receive_Time TIME NOT NULL,
+  Is_Synced TINYINT NOT NULL DEFAULT 0,
+  UNIQUE KEY (CN_Number, CN_Ref, Branch_Id)
+);
+
+-- Weight and dimensions of a CN measured at the branch.
+CREATE TABLE volume_weight (
+  CN_Number VARCHAR(20) NOT NULL,
+  Branch_Id INT NOT NULL,
+  Weight DECIMAL(10,2),
+  Length DECIMAL(10,2),
+  Width DECIMAL(10,2),
+  Height DECIMAL(10,2),
+  PRIMARY KEY (CN_Number, Branch_Id)
+);
+
+-- Reference CNs (one per piece) of a CN; Is_Generated 0: generated but not yet saved.
+CREATE TABLE cn_ref (
+  CN_Ref VARCHAR(20) NOT NULL,
+  CN_Number VARCHAR(20) NOT NULL,
+  Branch_Id INT NOT NULL,
+  Is_Generated TINYINT NOT NULL DEFAULT 0,
+  PRIMARY KEY (CN_Ref, Branch_Id),
+  KEY (CN_Number)
+);
 
 -- == Issue 5: booklets ==
 

@@ -18,5 +18,6 @@ namespace ELROLIA_Models.Oms
         public int Receiveable { get; set; }
         public int Received { get; set; }
         public int Balance { get; set; }
+        public System.DateTime Receive_Date { get; set; }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Global;
@@ -14,9 +16,19 @@ namespace ELROLIA_Repositories.Global
             throw new NotImplementedException();
         }
 
-        public Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
+        /// <summary>
+        /// The reference CNs of the CN at the branch, unsaved ones (Is_Generated 0) first; null
+        /// when there are none.
+        /// </summary>
+        public async Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                var res = (await con.QueryAsync<CNRefModel>(
+                    "SELECT CN_Number, CN_Ref, Branch_Id, Is_Generated FROM cn_ref WHERE CN_Number = @Cn_Number AND Branch_Id = @Branch_Id ORDER BY Is_Generated, CN_Ref",
+                    new { Cn_Number, Branch_Id })).ToList();
+                return res.Count > 0 ? res : null;
+            }
         }
 
         public Task<List<UserCounterModel>> getUserCounter(uint Branchid, string eDate)
