@@ -21,9 +21,19 @@ namespace ELROLIA_Repositories.Global
             return One<TrackinigViewModel>(true, "SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
         }
 
-        public Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
+        /// <summary>
+        /// The reference CNs of the CN at the branch, unsaved ones (Is_Generated 0) first; null
+        /// when there are none.
+        /// </summary>
+        public async Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
         {
-            throw new NotImplementedException();
+            using (var con = DB.Local())
+            {
+                var res = (await con.QueryAsync<CNRefModel>(
+                    "SELECT CN_Number, CN_Ref, Branch_Id, Is_Generated FROM cn_ref WHERE CN_Number = @Cn_Number AND Branch_Id = @Branch_Id ORDER BY Is_Generated, CN_Ref",
+                    new { Cn_Number, Branch_Id })).ToList();
+                return res.Count > 0 ? res : null;
+            }
         }
 
         /// <summary>
