@@ -8,7 +8,8 @@ CREATE TABLE branches (
   Branch_Name VARCHAR(100) NOT NULL,
   Barcode CHAR(2),
   City_Id INT,
-  Zone VARCHAR(50)
+  Zone VARCHAR(50),
+  Region VARCHAR(50)
 );
 
 CREATE TABLE cities (
@@ -46,6 +47,9 @@ CREATE TABLE shipment_status (
 );
 
 -- Booklets of CNs (Start_Range..End_Range, the digits of the CN) and whom they are issued to.
+-- Status: 'Ordered' (BooksLogic.AddBooksOrder), 'Received' (stock received: sets Received_Date),
+-- 'Downloaded' (SaveManuallyDownloadedBooks) or what UpdateBookStatus sets (Status_Date: its day).
+-- Issue_Date: the day it was issued to a rider (Courier_Id) or an express center.
 CREATE TABLE books_details (
   Book_Id INT AUTO_INCREMENT PRIMARY KEY,
   Book_Type_Id INT NOT NULL,
@@ -57,6 +61,13 @@ CREATE TABLE books_details (
   Courier_Id INT,
   Cour_Code VARCHAR(20),
   Status VARCHAR(20),
+  Order_Id INT,
+  Express_Center_Id INT,
+  Barcode CHAR(2),
+  Denom INT,
+  Status_Date DATE,
+  Received_Date DATE,
+  Issue_Date DATE,
   KEY (Start_Range, End_Range)
 );
 
@@ -75,12 +86,13 @@ CREATE TABLE bookings (
   Book_Date DATE
 );
 
--- CN ranges of cash-on-delivery booklets.
+-- CN ranges of cash-on-delivery booklets (Is_RMS 1: a range of the RMS system).
 CREATE TABLE cod_ranges (
   Cod_Range_Id INT AUTO_INCREMENT PRIMARY KEY,
   Start_Range BIGINT NOT NULL,
   End_Range BIGINT NOT NULL,
-  Origin_Id INT
+  Origin_Id INT,
+  Is_RMS TINYINT NOT NULL DEFAULT 0
 );
 
 -- Bags: one row per CN or packet bag put into a bag (Mbag master bag, Pbag packet bag).
@@ -178,6 +190,48 @@ CREATE TABLE nav_pincode (
 -- == Issue 4: packet receive, reference CNs, e-ship ==
 
 -- == Issue 5: booklets ==
+
+-- Book_Type_Old: the code of the same type in the old system (stamped on ordered booklets).
+CREATE TABLE book_types (
+  Book_Type_Id INT PRIMARY KEY,
+  Book_Type_Name VARCHAR(100) NOT NULL,
+  Book_Type_Old INT
+);
+
+CREATE TABLE book_products (
+  Product_Id INT PRIMARY KEY,
+  Product_Name VARCHAR(100) NOT NULL
+);
+
+-- The ways a book type is booked.
+CREATE TABLE book_booking_via (
+  Booking_Via_Id INT PRIMARY KEY,
+  Booking_Via_Name VARCHAR(100) NOT NULL,
+  Book_Type_Id INT NOT NULL
+);
+
+-- Book_For: whom an order of that book type is for (e.g. Branch, Express).
+CREATE TABLE book_order_types (
+  Order_Type_Id INT PRIMARY KEY,
+  Order_Type_Name VARCHAR(100) NOT NULL,
+  Book_Type_Id INT NOT NULL,
+  Book_For VARCHAR(20) NOT NULL
+);
+
+-- A purchase request of booklets; its booklets are the books_details rows with its Order_Id.
+CREATE TABLE books_orders (
+  Order_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Order_Type_Id INT,
+  Order_Date DATE NOT NULL
+);
+
+-- The express center a staff member of a city works at.
+CREATE TABLE express_staff (
+  Staff_Code VARCHAR(20) NOT NULL,
+  City_Id INT NOT NULL,
+  Express_Center_Id INT NOT NULL,
+  PRIMARY KEY (City_Id, Staff_Code)
+);
 
 -- == Issue 6: bags, returns, bag arrivals ==
 

@@ -8,5 +8,10 @@ namespace ELROLIA_Models.Oms
         public long End_Range { get; set; }
         public int Origin_Id { get; set; }
         public int Courier_Id { get; set; }
+        public string Cour_Code { get; set; }
+        public string Province { get; set; }
+        public string Status { get; set; }
+        public int Order_Id { get; set; }
+        public int Express_Center_Id { get; set; }
     }
 }
