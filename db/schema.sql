@@ -380,18 +380,6 @@ CREATE TABLE cn_ref (
 
 -- == Issue 5: booklets ==
 
--- Book_Type_Old: the code of the same type in the old system (stamped on ordered booklets).
-CREATE TABLE book_types (
-  Book_Type_Id INT PRIMARY KEY,
-  Book_Type_Name VARCHAR(100) NOT NULL,
-  Book_Type_Old INT
-);
-
-CREATE TABLE book_products (
-  Product_Id INT PRIMARY KEY,
-  Product_Name VARCHAR(100) NOT NULL
-);
-
 -- The ways a book type is booked.
 CREATE TABLE book_booking_via (
   Booking_Via_Id INT PRIMARY KEY,

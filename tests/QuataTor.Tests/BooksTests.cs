@@ -20,7 +20,7 @@ namespace QuataTor.Tests
         public BooksTests()
         {
             Db.Clear("books_details", "books_orders", "book_types", "branches", "couriers", "cod_ranges", "shipment_status",
-                "book_products", "book_booking_via", "book_order_types", "express_staff");
+                "products", "book_booking_via", "book_order_types", "express_staff");
             Db.Local("INSERT INTO book_types VALUES (1, 'Retail', 77); INSERT INTO branches VALUES (10, 'Karachi', 'KH', 1, 'South', 'Sindh');"
                 + "INSERT INTO couriers (Cour_ID, Cour_Code, Cour_Name, Station_ID) VALUES (5, 'R1', 'Ali', 10)");
         }
@@ -91,7 +91,7 @@ namespace QuataTor.Tests
         [Fact]
         public async Task ListsStaffAndDownloadedBooks()
         {
-            Db.Local("INSERT INTO book_products VALUES (1, 'Overnight'); INSERT INTO book_booking_via VALUES (4, 'Counter', 1), (5, 'Web', 2);"
+            Db.Local("INSERT INTO products VALUES (1, 'Overnight'); INSERT INTO book_booking_via VALUES (4, 'Counter', 1), (5, 'Web', 2);"
                 + "INSERT INTO book_order_types VALUES (6, 'Refill', 1, 'Branch'), (7, 'New', 1, 'Express'); INSERT INTO express_staff VALUES ('S9', 1, 3)");
             Assert.Equal("Retail", Assert.Single(await logic.GetBookTypeList()).Book_Type_Name);
             Assert.Equal("Overnight", Assert.Single(await logic.GetProductList()).Product_Name);

@@ -16,7 +16,7 @@ namespace QuataTor.Tests
         public GatepassTests()
         {
             Db.Clear("gatepass", "van_loading", "dispatch", "shipment_status", "branches", "van_routes", "van_route_stations", "nocr_trips", "gatepass_mobile_in_out");
-            Db.Local("INSERT INTO branches VALUES (1,'Karachi','KH',1,'South'),(2,'Lahore','LH',2,'Central'),(3,'Quetta','QT',3,'West')");
+            Db.Local("INSERT INTO branches (Branch_Id, Branch_Name, Barcode, City_Id, Zone) VALUES (1,'Karachi','KH',1,'South'),(2,'Lahore','LH',2,'Central'),(3,'Quetta','QT',3,'West')");
             Db.Local("INSERT INTO gatepass (Trans_Id, Branch_Id, Van_No, Route_Id, Trans_Date) VALUES (5,1,'V1',7,CURDATE())");
             Db.Local("INSERT INTO van_loading (Trans_Id, Item_No, Branch_Id, Destination_Id, Pcs, Weight) VALUES (5,'KHM0001',1,2,2,10),(5,'KH1000000001',1,2,1,1.5),(5,'KH1000000002',1,3,1,2)");
         }

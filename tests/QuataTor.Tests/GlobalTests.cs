@@ -14,7 +14,7 @@ namespace QuataTor.Tests
         {
             Db.Clear("branches", "cities", "departments", "clients", "couriers", "courier_types", "shipment_status", "bookings", "cod_ranges", "shipper_advices",
                 "return_locations", "nav_pincode", "nav_desk_update", "book_types", "products", "product_series", "provinces", "special_instructions", "employees", "express_centers", "branch_books");
-            Db.Local("INSERT INTO branches VALUES (1,'K','KH',1,'S'),(2,'K','KX',1,'S'),(3,'L','LH',2,'C');"
+            Db.Local("INSERT INTO branches (Branch_Id, Branch_Name, Barcode, City_Id, Zone) VALUES (1,'K','KH',1,'S'),(2,'K','KX',1,'S'),(3,'L','LH',2,'C');"
                 + "INSERT INTO cities VALUES (1,'K','S'),(2,'L','C'),(3,'L','C');"
                 + "INSERT INTO departments VALUES (1,'Ops'); INSERT INTO clients VALUES (1,'Acme',1),(2,'Zed',2);"
                 + "INSERT INTO courier_types VALUES (1,'Bike'); INSERT INTO couriers (Cour_Code, Station_ID) VALUES ('R1',1),('R1',2)");

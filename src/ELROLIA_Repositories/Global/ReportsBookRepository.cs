@@ -24,10 +24,7 @@ namespace ELROLIA_Repositories.Global
 
         private static async Task<List<ReportsBookModel>> Query(string sql, object param)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<ReportsBookModel>(sql, param)).ToList();
-            }
+            return await DB.List<ReportsBookModel>(sql, param);
         }
 
         /// <summary>Booklets ordered between the dates, per order and book type (Pending: not yet received only).</summary>

@@ -24,26 +24,17 @@ namespace ELROLIA_Repositories.Oms
 
         private static async Task<bool> Execute(string sql, object param)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync(sql, param) > 0;
-            }
+            return await DB.Execute(sql, param);
         }
 
         private static async Task<List<T>> Query<T>(string sql, object param = null)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<T>(sql, param)).ToList();
-            }
+            return await DB.List<T>(sql, param);
         }
 
         private static async Task<T> First<T>(string sql, object param)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<T>(sql, param);
-            }
+            return await DB.First<T>(sql, param);
         }
 
         public Task<BookTypeModel> GetOldBookTypeByNewId(int Book_Type_Id)
@@ -96,7 +87,7 @@ namespace ELROLIA_Repositories.Oms
 
         public Task<List<ProductModel>> GetProductList()
         {
-            return Query<ProductModel>("SELECT Product_Id, Product_Name FROM book_products ORDER BY Product_Name");
+            return Query<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Name");
         }
 
         public Task<List<BookSerialModel>> GetBookingViaList(int book_type_id)
