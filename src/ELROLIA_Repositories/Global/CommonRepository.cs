@@ -18,7 +18,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            return One<TrackinigViewModel>(true, "SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
+            return DB.First<TrackinigViewModel>("SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
         }
 
         /// <summary>
@@ -77,12 +77,12 @@ namespace ELROLIA_Repositories.Global
 
         public Task<List<BookTypeModel>> GetAllBooksType()
         {
-            return All<BookTypeModel>("SELECT Book_Type_Id, Book_Type_Name, Book_Type_Old FROM book_types ORDER BY Book_Type_Id");
+            return DB.List<BookTypeModel>("SELECT Book_Type_Id, Book_Type_Name, Book_Type_Old FROM book_types ORDER BY Book_Type_Id");
         }
 
         public Task<List<ProductSeriesModel>> GetProductSeries()
         {
-            return All<ProductSeriesModel>("SELECT Series_Id, Series_Name FROM product_series ORDER BY Series_Id");
+            return DB.List<ProductSeriesModel>("SELECT Series_Id, Series_Name FROM product_series ORDER BY Series_Id");
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public Task<BookingModel> ValidateCashCODDest(string Cn, uint BranchId, bool IsOnline)
         {
-            return One<BookingModel>(!IsOnline, "SELECT CN_Number, Origin_Id, Destination_Id FROM bookings WHERE CN_Number = @Cn AND Destination_Id = @BranchId AND Cod_Amount > 0", new { Cn, BranchId });
+            return DB.First<BookingModel>("SELECT CN_Number, Origin_Id, Destination_Id FROM bookings WHERE CN_Number = @Cn AND Destination_Id = @BranchId AND Cod_Amount > 0", new { Cn, BranchId }, !IsOnline);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace ELROLIA_Repositories.Global
 
         public Task<List<ProvinceModel>> GetProvinces()
         {
-            return All<ProvinceModel>("SELECT Province_Id, Province_Name FROM provinces ORDER BY Province_Name");
+            return DB.List<ProvinceModel>("SELECT Province_Id, Province_Name FROM provinces ORDER BY Province_Name");
         }
 
         public Task<ShipperAdviceModel> ValidateShipperAdviceOnline(string Cn, uint BranchId)
@@ -143,12 +143,12 @@ namespace ELROLIA_Repositories.Global
 
         public Task<EmployeeModel> GetByEmployeeNo(string EmpNo, uint BranchId)
         {
-            return One<EmployeeModel>(true, "SELECT Emp_No, Emp_Name, Branch_Id FROM employees WHERE Emp_No = @EmpNo AND Branch_Id = @BranchId", new { EmpNo, BranchId });
+            return DB.First<EmployeeModel>("SELECT Emp_No, Emp_Name, Branch_Id FROM employees WHERE Emp_No = @EmpNo AND Branch_Id = @BranchId", new { EmpNo, BranchId });
         }
 
         public Task<List<CODRange>> GetCodRanges()
         {
-            return All<CODRange>("SELECT Start_Range, End_Range, Origin_Id FROM cod_ranges ORDER BY Start_Range");
+            return DB.List<CODRange>("SELECT Start_Range, End_Range, Origin_Id FROM cod_ranges ORDER BY Start_Range");
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace ELROLIA_Repositories.Global
 
         public Task<NavDeskUpdateModel> GetNavDeskUpdateURLs()
         {
-            return One<NavDeskUpdateModel>(true, "SELECT Update_Url FROM nav_desk_update LIMIT 1", null);
+            return DB.First<NavDeskUpdateModel>("SELECT Update_Url FROM nav_desk_update LIMIT 1", null);
         }
 
         /// <summary>
@@ -188,17 +188,17 @@ namespace ELROLIA_Repositories.Global
 
         public Task<List<ProductModel>> GetDivisions()
         {
-            return All<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Id");
+            return DB.List<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Id");
         }
 
         public Task<List<InstructionModel>> GetSpecialInstructions()
         {
-            return All<InstructionModel>("SELECT Instruction_Id, Instruction_Name FROM special_instructions ORDER BY Instruction_Id");
+            return DB.List<InstructionModel>("SELECT Instruction_Id, Instruction_Name FROM special_instructions ORDER BY Instruction_Id");
         }
 
         private static Task<ShipperAdviceModel> ShipperAdvice(bool isLocal, string Cn, uint BranchId)
         {
-            return One<ShipperAdviceModel>(isLocal, "SELECT CN_Number, Advice FROM shipper_advices WHERE CN_Number = @Cn AND Branch_Id = @BranchId ORDER BY Shipper_Advice_Id DESC LIMIT 1", new { Cn, BranchId });
+            return DB.First<ShipperAdviceModel>("SELECT CN_Number, Advice FROM shipper_advices WHERE CN_Number = @Cn AND Branch_Id = @BranchId ORDER BY Shipper_Advice_Id DESC LIMIT 1", new { Cn, BranchId }, isLocal);
         }
 
         /// <summary>
@@ -206,18 +206,10 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         private static Task<CodDownloadModel> ReturnLocation(bool isLocal, string Cn, uint BranchId)
         {
-            return One<CodDownloadModel>(isLocal, "SELECT CN_Number, Return_Location_Id FROM return_locations WHERE CN_Number = @Cn AND Return_Location_Id = @BranchId", new { Cn, BranchId });
+            return DB.First<CodDownloadModel>("SELECT CN_Number, Return_Location_Id FROM return_locations WHERE CN_Number = @Cn AND Return_Location_Id = @BranchId", new { Cn, BranchId }, isLocal);
         }
 
-        private static async Task<List<T>> All<T>(string sql)
-        {
-            return await DB.List<T>(sql);
-        }
 
-        private static async Task<T> One<T>(bool isLocal, string sql, object param)
-        {
-            return await DB.First<T>(sql, param, isLocal);
-        }
 
         private static Aes Cipher()
         {

@@ -22,15 +22,11 @@ namespace ELROLIA_Repositories.Global
             WHERE (@Region = '' OR b.Region = @Region) AND (@Zone = '' OR b.Zone = @Zone)
             AND (@Book_Type_Id = '' OR d.Book_Type_Id = @Book_Type_Id) AND (@Origin_Id = '' OR d.Origin_Id = @Origin_Id)";
 
-        private static async Task<List<ReportsBookModel>> Query(string sql, object param)
-        {
-            return await DB.List<ReportsBookModel>(sql, param);
-        }
 
         /// <summary>Booklets ordered between the dates, per order and book type (Pending: not yet received only).</summary>
         private static Task<List<ReportsBookModel>> Orders(string DateFrom, string DateTo, bool Pending)
         {
-            return Query(@"SELECT o.Order_Id, o.Order_Date, ot.Order_Type_Name, d.Book_Type_Id, t.Book_Type_Name,
+            return DB.List<ReportsBookModel>(@"SELECT o.Order_Id, o.Order_Date, ot.Order_Type_Name, d.Book_Type_Id, t.Book_Type_Name,
                 COUNT(*) AS Books, MIN(d.Start_Range) AS Start_Range, MAX(d.End_Range) AS End_Range
                 FROM books_orders o
                 JOIN books_details d ON d.Order_Id = o.Order_Id
@@ -54,7 +50,7 @@ namespace ELROLIA_Repositories.Global
         /// <summary>Booklets received between the dates, per day, order and book type.</summary>
         public Task<List<ReportsBookModel>> StockReceivedReport(string DateFrom, string DateTo)
         {
-            return Query(@"SELECT d.Received_Date, IFNULL(d.Order_Id, 0) AS Order_Id, d.Book_Type_Id, t.Book_Type_Name,
+            return DB.List<ReportsBookModel>(@"SELECT d.Received_Date, IFNULL(d.Order_Id, 0) AS Order_Id, d.Book_Type_Id, t.Book_Type_Name,
                 COUNT(*) AS Books, MIN(d.Start_Range) AS Start_Range, MAX(d.End_Range) AS End_Range
                 FROM books_details d
                 LEFT JOIN book_types t ON t.Book_Type_Id = d.Book_Type_Id
@@ -65,7 +61,7 @@ namespace ELROLIA_Repositories.Global
         /// <summary>The booklets of the branches by Status and its date; an empty filter means all.</summary>
         public Task<List<ReportsBookModel>> IssuedToBranchReport(string Status, string Region, string Zone, string Book_Type_Id, string Origin_Id, string DateFrom, string DateTo)
         {
-            return Query(Booklets + @" AND (@Status = '' OR d.Status = @Status)
+            return DB.List<ReportsBookModel>(Booklets + @" AND (@Status = '' OR d.Status = @Status)
                 AND (@DateFrom = '' OR d.Status_Date >= @DateFrom) AND (@DateTo = '' OR d.Status_Date <= @DateTo)
                 ORDER BY d.Origin_Id, d.Start_Range", new { Status, Region, Zone, Book_Type_Id, Origin_Id, DateFrom, DateTo });
         }
@@ -73,7 +69,7 @@ namespace ELROLIA_Repositories.Global
         /// <summary>The booklets issued to riders, by issue date; an empty filter means all.</summary>
         public Task<List<ReportsBookModel>> IssuedToStaffReport(string Region, string Zone, string Book_Type_Id, string Origin_Id, string Cour_Code, string DateFrom, string DateTo)
         {
-            return Query(Booklets + @" AND d.Courier_Id IS NOT NULL AND (@Cour_Code = '' OR d.Cour_Code = @Cour_Code)
+            return DB.List<ReportsBookModel>(Booklets + @" AND d.Courier_Id IS NOT NULL AND (@Cour_Code = '' OR d.Cour_Code = @Cour_Code)
                 AND (@DateFrom = '' OR d.Issue_Date >= @DateFrom) AND (@DateTo = '' OR d.Issue_Date <= @DateTo)
                 ORDER BY d.Origin_Id, d.Cour_Code, d.Start_Range", new { Region, Zone, Book_Type_Id, Origin_Id, Cour_Code, DateFrom, DateTo });
         }
@@ -85,7 +81,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public Task<List<ReportsBookModel>> BooksBalanceByCourier(string Cour_Code, int Book_Type_Id, string DateFrom, string DateTo, uint Branch_Id)
         {
-            return Query(@"SELECT d.Book_Type_Id, t.Book_Type_Name, d.Origin_Id, d.Cour_Code, d.Start_Range, d.End_Range, d.Issue_Date,
+            return DB.List<ReportsBookModel>(@"SELECT d.Book_Type_Id, t.Book_Type_Name, d.Origin_Id, d.Cour_Code, d.Start_Range, d.End_Range, d.Issue_Date,
                 d.End_Range - d.Start_Range + 1 AS Issued, COUNT(DISTINCT s.Item_No) AS Received,
                 d.End_Range - d.Start_Range + 1 - COUNT(DISTINCT s.Item_No) AS Balance
                 FROM books_details d

@@ -22,24 +22,12 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>Overlapping Start_Range..End_Range of the row's origin.</summary>
         private const string Overlap = " WHERE Origin_Id = @Origin_Id AND Start_Range <= @End_Range AND End_Range >= @Start_Range";
 
-        private static async Task<bool> Execute(string sql, object param)
-        {
-            return await DB.Execute(sql, param);
-        }
 
-        private static async Task<List<T>> Query<T>(string sql, object param = null)
-        {
-            return await DB.List<T>(sql, param);
-        }
 
-        private static async Task<T> First<T>(string sql, object param)
-        {
-            return await DB.First<T>(sql, param);
-        }
 
         public Task<BookTypeModel> GetOldBookTypeByNewId(int Book_Type_Id)
         {
-            return First<BookTypeModel>("SELECT Book_Type_Id, Book_Type_Name, Book_Type_Old FROM book_types WHERE Book_Type_Id = @Book_Type_Id", new { Book_Type_Id });
+            return DB.First<BookTypeModel>("SELECT Book_Type_Id, Book_Type_Name, Book_Type_Old FROM book_types WHERE Book_Type_Id = @Book_Type_Id", new { Book_Type_Id });
         }
 
         /// <summary>
@@ -65,46 +53,46 @@ namespace ELROLIA_Repositories.Oms
 
         public Task<bool> DeleteBooks(BooksDetailsModel books)
         {
-            return Execute("DELETE FROM books_details" + InRange, books);
+            return DB.Execute("DELETE FROM books_details" + InRange, books);
         }
 
         /// <summary>Takes the range back from its rider.</summary>
         public Task<bool> DeleteFromRider(BooksDetailsModel books)
         {
-            return Execute("UPDATE books_details SET Courier_Id = NULL, Cour_Code = NULL, Issue_Date = NULL" + InRange, books);
+            return DB.Execute("UPDATE books_details SET Courier_Id = NULL, Cour_Code = NULL, Issue_Date = NULL" + InRange, books);
         }
 
         /// <summary>The booklets with model.Status, of model.Origin_Id (0: every origin).</summary>
         public Task<List<BooksDetailsModel>> GetBookDetailsByStatus(BooksDetailsModel model)
         {
-            return Query<BooksDetailsModel>(Columns + " WHERE Status = @Status AND (@Origin_Id = 0 OR Origin_Id = @Origin_Id) ORDER BY Start_Range", model);
+            return DB.List<BooksDetailsModel>(Columns + " WHERE Status = @Status AND (@Origin_Id = 0 OR Origin_Id = @Origin_Id) ORDER BY Start_Range", model);
         }
 
         public Task<List<BookSerialModel>> GetBookTypeList()
         {
-            return Query<BookSerialModel>("SELECT Book_Type_Id, Book_Type_Name FROM book_types ORDER BY Book_Type_Name");
+            return DB.List<BookSerialModel>("SELECT Book_Type_Id, Book_Type_Name FROM book_types ORDER BY Book_Type_Name");
         }
 
         public Task<List<ProductModel>> GetProductList()
         {
-            return Query<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Name");
+            return DB.List<ProductModel>("SELECT Product_Id, Product_Name FROM products ORDER BY Product_Name");
         }
 
         public Task<List<BookSerialModel>> GetBookingViaList(int book_type_id)
         {
-            return Query<BookSerialModel>("SELECT Book_Type_Id, Booking_Via_Id, Booking_Via_Name FROM book_booking_via WHERE Book_Type_Id = @book_type_id ORDER BY Booking_Via_Name", new { book_type_id });
+            return DB.List<BookSerialModel>("SELECT Book_Type_Id, Booking_Via_Id, Booking_Via_Name FROM book_booking_via WHERE Book_Type_Id = @book_type_id ORDER BY Booking_Via_Name", new { book_type_id });
         }
 
         /// <summary>Sets the Status of the range; 'Received' also stamps Received_Date.</summary>
         public Task<bool> UpdateBookStatus(BooksDetailsModel books)
         {
-            return Execute("UPDATE books_details SET Status = @Status, Status_Date = CURDATE(), Received_Date = IF(@Status = 'Received', CURDATE(), Received_Date)" + InRange, books);
+            return DB.Execute("UPDATE books_details SET Status = @Status, Status_Date = CURDATE(), Received_Date = IF(@Status = 'Received', CURDATE(), Received_Date)" + InRange, books);
         }
 
         /// <summary>Issues the range to the rider Courier_Id, with that rider's Cour_Code.</summary>
         public Task<bool> UpdateBooksToCourier(BooksDetailsModel books)
         {
-            return Execute("UPDATE books_details SET Courier_Id = @Courier_Id, Cour_Code = (SELECT Cour_Code FROM couriers WHERE Cour_ID = @Courier_Id), Issue_Date = CURDATE()" + InRange, books);
+            return DB.Execute("UPDATE books_details SET Courier_Id = @Courier_Id, Cour_Code = (SELECT Cour_Code FROM couriers WHERE Cour_ID = @Courier_Id), Issue_Date = CURDATE()" + InRange, books);
         }
 
         /// <summary>
@@ -113,13 +101,12 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public Task<List<BooksDetailsModel>> ValidateBookRange(long Start_Range, long End_Range, int Book_Type_Id, string Province, int Origin_Id, int Courier_Id)
         {
-            return Query<BooksDetailsModel>(Columns + InRange + " AND Book_Type_Id = @Book_Type_Id AND Province = @Province AND IFNULL(Courier_Id, 0) = @Courier_Id ORDER BY Start_Range",
-                new { Start_Range, End_Range, Book_Type_Id, Province, Origin_Id, Courier_Id });
+            return DB.List<BooksDetailsModel>(Columns + InRange + " AND Book_Type_Id = @Book_Type_Id AND Province = @Province AND IFNULL(Courier_Id, 0) = @Courier_Id ORDER BY Start_Range", new { Start_Range, End_Range, Book_Type_Id, Province, Origin_Id, Courier_Id });
         }
 
         public Task<List<BooksOrderTypeModel>> GetOrderTypeList(int Book_Type_Id, string Book_For)
         {
-            return Query<BooksOrderTypeModel>("SELECT Order_Type_Id, Order_Type_Name FROM book_order_types WHERE Book_Type_Id = @Book_Type_Id AND Book_For = @Book_For ORDER BY Order_Type_Name", new { Book_Type_Id, Book_For });
+            return DB.List<BooksOrderTypeModel>("SELECT Order_Type_Id, Order_Type_Name FROM book_order_types WHERE Book_Type_Id = @Book_Type_Id AND Book_For = @Book_For ORDER BY Order_Type_Name", new { Book_Type_Id, Book_For });
         }
 
         /// <summary>
@@ -144,18 +131,18 @@ namespace ELROLIA_Repositories.Oms
 
         public Task<bool> UpdateBooksToExpress(BooksDetailsModel books)
         {
-            return Execute("UPDATE books_details SET Express_Center_Id = @Express_Center_Id, Issue_Date = CURDATE()" + InRange, books);
+            return DB.Execute("UPDATE books_details SET Express_Center_Id = @Express_Center_Id, Issue_Date = CURDATE()" + InRange, books);
         }
 
         public Task<bool> DeleteExpressBooks(BooksDetailsModel books)
         {
-            return Execute("UPDATE books_details SET Express_Center_Id = NULL, Issue_Date = NULL" + InRange, books);
+            return DB.Execute("UPDATE books_details SET Express_Center_Id = NULL, Issue_Date = NULL" + InRange, books);
         }
 
         /// <summary>The first booklet of that origin overlapping the range, or null.</summary>
         public Task<BooksDetailsModel> IsBookAreadyAssigned(long Start_Range, long End_Range, int Origin_Id)
         {
-            return First<BooksDetailsModel>(Columns + Overlap + " ORDER BY Start_Range LIMIT 1", new { Start_Range, End_Range, Origin_Id });
+            return DB.First<BooksDetailsModel>(Columns + Overlap + " ORDER BY Start_Range LIMIT 1", new { Start_Range, End_Range, Origin_Id });
         }
 
         /// <summary>True when a COD range of the RMS system of that origin overlaps Start_cn..End_cn.</summary>
@@ -172,7 +159,7 @@ namespace ELROLIA_Repositories.Oms
 
         private async Task<bool> CodRange(long Start_Range, long End_Range, int Origin_Id, bool RmsOnly)
         {
-            return await First<int>("SELECT COUNT(*) FROM cod_ranges" + Overlap + " AND (@RmsOnly = 0 OR Is_RMS = 1)", new { Start_Range, End_Range, Origin_Id, RmsOnly }) > 0;
+            return await DB.First<int>("SELECT COUNT(*) FROM cod_ranges" + Overlap + " AND (@RmsOnly = 0 OR Is_RMS = 1)", new { Start_Range, End_Range, Origin_Id, RmsOnly }) > 0;
         }
 
         /// <summary>
@@ -191,7 +178,7 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>The express center (Express_Center_Id) of a staff member of that city, or null.</summary>
         public Task<BooksDetailsModel> GetExpressIdByStaff(string Staff_Code, int City_Id)
         {
-            return First<BooksDetailsModel>("SELECT Express_Center_Id FROM express_staff WHERE Staff_Code = @Staff_Code AND City_Id = @City_Id", new { Staff_Code, City_Id });
+            return DB.First<BooksDetailsModel>("SELECT Express_Center_Id FROM express_staff WHERE Staff_Code = @Staff_Code AND City_Id = @City_Id", new { Staff_Code, City_Id });
         }
     }
 }
