@@ -185,6 +185,18 @@ CREATE TABLE nav_pincode (
 
 -- == Issue 8: van loading, transfer, airport, van arrival ==
 
+-- Van changes of a gatepass (SaveVanTransfer): its loading went from From_Van_No to To_Van_No.
+CREATE TABLE van_transfer (
+  Van_Transfer_Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+  Trans_Id BIGINT NOT NULL,
+  Branch_Id INT NOT NULL,
+  From_Van_No VARCHAR(20),
+  To_Van_No VARCHAR(20),
+  Transfer_Date DATE,
+  Transfer_Time TIME,
+  User_Id INT
+);
+
 -- == Issue 9: local routes ==
 
 -- == Issue 10: incidents, images ==
