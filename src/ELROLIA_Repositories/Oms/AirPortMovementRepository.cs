@@ -14,11 +14,8 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         internal static async Task<List<GatepassModel>> Gatepass(double Trans_Id, int Branch_Id, string Trans_Type)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<GatepassModel>("SELECT Trans_Id, Van_No, Route_Id, Branch_Id FROM gatepass WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id "
-                    + "AND (@Trans_Type = '' OR Trans_Type = @Trans_Type)", new { Trans_Id, Branch_Id, Trans_Type = Trans_Type ?? "" })).ToList();
-            }
+            return await DB.List<GatepassModel>("SELECT Trans_Id, Van_No, Route_Id, Branch_Id FROM gatepass WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id "
+                    + "AND (@Trans_Type = '' OR Trans_Type = @Trans_Type)", new { Trans_Id, Branch_Id, Trans_Type = Trans_Type ?? "" });
         }
 
         /// <summary>
@@ -27,21 +24,15 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<bool> Add(VanLoadingModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("INSERT INTO airport_movement (Trans_Id, Trans_Type, Item_No, Branch_Id, Destination_Id, Pcs, Weight, Load_Date, Load_Time, User_Id) "
-                    + "SELECT @Trans_Id, @Trans_Type, @Item_No, @Branch_Id, " + VandLoadingRepository.FromDispatch, VandLoadingRepository.Params(model)) > 0;
-            }
+            return await DB.Execute("INSERT INTO airport_movement (Trans_Id, Trans_Type, Item_No, Branch_Id, Destination_Id, Pcs, Weight, Load_Date, Load_Time, User_Id) "
+                    + "SELECT @Trans_Id, @Trans_Type, @Item_No, @Branch_Id, " + VandLoadingRepository.FromDispatch, VandLoadingRepository.Params(model));
         }
 
         public async Task<List<VanLoadingModel>> GetByTransId(double Trans_Id, int Branch_Id, string Trans_Type, bool isLocal)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                return (await con.QueryAsync<VanLoadingModel>("SELECT Trans_Id, Trans_Type, Item_No, Branch_Id, Destination_Id, Pcs, Weight, User_Id FROM airport_movement "
+            return await DB.List<VanLoadingModel>("SELECT Trans_Id, Trans_Type, Item_No, Branch_Id, Destination_Id, Pcs, Weight, User_Id FROM airport_movement "
                     + "WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id AND (@Trans_Type = '' OR Trans_Type = @Trans_Type) ORDER BY Airport_Movement_Id",
-                    new { Trans_Id, Branch_Id, Trans_Type = Trans_Type ?? "" })).ToList();
-            }
+                    new { Trans_Id, Branch_Id, Trans_Type = Trans_Type ?? "" }, isLocal);
         }
 
         public Task<List<GatepassModel>> getGatepassDetail(double Trans_Id, int Branch_Id, string Trans_Type)

@@ -58,10 +58,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<bool> UpdateVanArrival(string item, long Trans_Id, int item_type)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("UPDATE van_arrival SET Trans_Id = @Trans_Id, Item_Type = @item_type WHERE Item_No = @item", new { item, Trans_Id, item_type }) > 0;
-            }
+            return await DB.Execute("UPDATE van_arrival SET Trans_Id = @Trans_Id, Item_Type = @item_type WHERE Item_No = @item", new { item, Trans_Id, item_type });
         }
 
         /// <summary>
@@ -96,10 +93,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<List<VanArrivalModel>> VanArrivalReport(long gatepass, bool is_none_gp, uint branch_id)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<VanArrivalModel>(Arrivals, new { Arrived = is_none_gp ? 0 : gatepass, branch_id })).ToList();
-            }
+            return await DB.List<VanArrivalModel>(Arrivals, new { Arrived = is_none_gp ? 0 : gatepass, branch_id });
         }
     }
 }

@@ -48,18 +48,12 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<List<VanArrivalCombinedModel>> GetOnlineVandLoadingbyTransId(long Trans_Id, uint branch_id)
         {
-            using (var con = DB.Online())
-            {
-                return (await con.QueryAsync<VanArrivalCombinedModel>("SELECT Trans_Id, Item_No FROM van_loading WHERE Trans_Id = @Trans_Id AND Branch_Id = @branch_id ORDER BY Van_Loading_Id", new { Trans_Id, branch_id })).ToList();
-            }
+            return await DB.List<VanArrivalCombinedModel>("SELECT Trans_Id, Item_No FROM van_loading WHERE Trans_Id = @Trans_Id AND Branch_Id = @branch_id ORDER BY Van_Loading_Id", new { Trans_Id, branch_id }, false);
         }
 
         public async Task<bool> DeleteCN(string Cn, double TransId, double TransIdFrom, uint BranchId)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("DELETE FROM van_loading WHERE Trans_Id = @TransId AND Trans_Id_From = @TransIdFrom AND Item_No = @Cn AND Branch_Id = @BranchId", new { Cn, TransId, TransIdFrom, BranchId }) > 0;
-            }
+            return await DB.Execute("DELETE FROM van_loading WHERE Trans_Id = @TransId AND Trans_Id_From = @TransIdFrom AND Item_No = @Cn AND Branch_Id = @BranchId", new { Cn, TransId, TransIdFrom, BranchId });
         }
 
         /// <summary>

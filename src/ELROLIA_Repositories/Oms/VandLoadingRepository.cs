@@ -72,10 +72,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         internal static async Task<List<VanLoadingModel>> Loading(string where, object param)
         {
-            using (var con = DB.Local())
-            {
-                return (await con.QueryAsync<VanLoadingModel>("SELECT " + Columns + ", User_Id FROM van_loading WHERE " + where + " ORDER BY Van_Loading_Id", param)).ToList();
-            }
+            return await DB.List<VanLoadingModel>("SELECT " + Columns + ", User_Id FROM van_loading WHERE " + where + " ORDER BY Van_Loading_Id", param);
         }
 
         internal static GenericResponse Found(bool found, object obj, string notFound)
@@ -97,10 +94,7 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<bool> DeleteCN(string Cn, double TransId, uint BranchId)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync("DELETE FROM van_loading WHERE Trans_Id = @TransId AND Item_No = @Cn AND Branch_Id = @BranchId", new { Cn, TransId, BranchId }) > 0;
-            }
+            return await DB.Execute("DELETE FROM van_loading WHERE Trans_Id = @TransId AND Item_No = @Cn AND Branch_Id = @BranchId", new { Cn, TransId, BranchId });
         }
 
         /// <summary>
