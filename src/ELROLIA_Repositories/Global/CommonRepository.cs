@@ -8,6 +8,7 @@ using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Global;
+using ELROLIA_Repositories.Oms;
 
 namespace ELROLIA_Repositories.Global
 {
@@ -18,7 +19,7 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            return DB.First<TrackinigViewModel>("SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
+            return DB.First<TrackinigViewModel>(DispatchRepository.StatusRows + "WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
         }
 
         /// <summary>

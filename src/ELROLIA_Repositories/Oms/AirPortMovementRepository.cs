@@ -14,7 +14,7 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         internal static async Task<List<GatepassModel>> Gatepass(double Trans_Id, int Branch_Id, string Trans_Type)
         {
-            return await DB.List<GatepassModel>("SELECT Trans_Id, Van_No, Route_Id, Branch_Id FROM gatepass WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id "
+            return await DB.List<GatepassModel>(DispatchGatepassRepository.SelectGatepass + "WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id "
                     + "AND (@Trans_Type = '' OR Trans_Type = @Trans_Type)", new { Trans_Id, Branch_Id, Trans_Type = Trans_Type ?? "" });
         }
 

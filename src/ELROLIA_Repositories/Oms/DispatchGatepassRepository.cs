@@ -10,7 +10,7 @@ namespace ELROLIA_Repositories.Oms
 {
     public class DispatchGatepassRepository : IDispatchGatepassRepository
     {
-        private const string SelectGatepass = "SELECT Trans_Id, Van_No, Route_Id, Branch_Id, DATE_FORMAT(Trans_Date, '%Y-%m-%d') AS Trans_Date, Is_Closed FROM gatepass ";
+        internal const string SelectGatepass = "SELECT Trans_Id, Van_No, Route_Id, Branch_Id, DATE_FORMAT(Trans_Date, '%Y-%m-%d') AS Trans_Date, Is_Closed FROM gatepass ";
         private const string GatepassByTrans = SelectGatepass + "WHERE Trans_Id = @trans_id AND Branch_Id = @Branch_Id";
         private const string CloseSql = "UPDATE gatepass SET Is_Closed = 1 WHERE Trans_Id = @trans_id AND Branch_Id = @Branch_Id AND Is_Closed = 0";
 
@@ -95,14 +95,9 @@ namespace ELROLIA_Repositories.Oms
             }
         }
 
-        public async Task<List<TrackinigViewModel>> OnlineTrackingByCn(string Cn_Number)
+        public Task<List<TrackinigViewModel>> OnlineTrackingByCn(string Cn_Number)
         {
-            using (var con = DB.Online())
-            {
-                const string sql = @"SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time
-                    FROM shipment_status WHERE Item_No = @Cn_Number ORDER BY Status_Id";
-                return (await con.QueryAsync<TrackinigViewModel>(sql, new { Cn_Number })).ToList();
-            }
+            return DispatchRepository.Tracking(Cn_Number, false);
         }
 
         /// <summary>

@@ -27,12 +27,13 @@ namespace ELROLIA_Repositories.Oms
         }
 
         /// <summary>
-        /// The status row (DP, RF) of the item's row in dispatch or return_to_origin at @Branch_Id.
+        /// The status row (@Status: DP, RF) of the item's row in dispatch or return_to_origin at
+        /// @Branch_Id.
         /// </summary>
-        internal static string StatusInsert(string table, RC status)
+        internal static string StatusInsert(string table)
         {
             return "INSERT INTO shipment_status (Item_No, Status, Branch_Id, Destination_Id, Destination, User_Id, Status_Date, Status_Time) "
-                + "SELECT Item_No, '" + status + "', Branch_Id, Destination_Id, Destination, User_Id, Dispatch_Date, Dispatch_Time FROM "
+                + "SELECT Item_No, @Status, Branch_Id, Destination_Id, Destination, User_Id, Dispatch_Date, Dispatch_Time FROM "
                 + table + " WHERE Item_No = @Item_No AND Branch_Id = @Branch_Id";
         }
 
@@ -77,7 +78,7 @@ namespace ELROLIA_Repositories.Oms
                         + "COALESCE(NULLIF(@Destination, ''), (SELECT Branch_Name FROM branches WHERE Branch_Id = @Destination_Id)), "
                         + "@Pcs, @Weight, CURDATE(), CURTIME(), @User_Id)";
                     await con.ExecuteAsync(sql, new { mbag, pbag, model.Item_No, model.Branch_Id, model.Destination_Id, model.Destination, model.Pcs, model.Weight, model.User_Id }, tx);
-                    await con.ExecuteAsync(StatusInsert("dispatch", RC.DP), key, tx);
+                    await con.ExecuteAsync(StatusInsert("dispatch"), new { model.Item_No, model.Branch_Id, Status = RC.DP.ToString() }, tx);
                     DispatchModel row = await con.QueryFirstAsync<DispatchModel>(sel, key, tx);
                     tx.Commit();
                     return new GenericResponse { IsValid = true, IsSuccessfullyExecuted = true, Message = GenericMessages.Ok(), TypeOfMessage = GenericEnums.MessageType.Success, GenericObject = row };
@@ -148,8 +149,10 @@ namespace ELROLIA_Repositories.Oms
                 await con.OpenAsync();
                 using (var tx = con.BeginTransaction())
                 {
-                    await con.ExecuteAsync("DELETE s FROM shipment_status s JOIN " + table + " d ON s.Item_No = d.Item_No AND s.Branch_Id = d.Branch_Id AND s.Status = '"
-                        + status + "' WHERE " + where, param, tx);
+                    var withStatus = new DynamicParameters(param);
+                    withStatus.Add("Status", status.ToString());
+                    await con.ExecuteAsync("DELETE s FROM shipment_status s JOIN " + table + " d ON s.Item_No = d.Item_No AND s.Branch_Id = d.Branch_Id AND s.Status = @Status "
+                        + "WHERE " + where, withStatus, tx);
                     int n = await con.ExecuteAsync("DELETE d FROM " + table + " d WHERE " + where, param, tx);
                     tx.Commit();
                     return n > 0;
@@ -188,14 +191,23 @@ namespace ELROLIA_Repositories.Oms
             return Query(!IsOnline, "WHERE d.Mbag = @bag_no OR (d.Pbag, d.Branch_Id) IN (SELECT Item_No, Branch_Id FROM dispatch WHERE Mbag = @bag_no)", new { bag_no });
         }
 
-        public async Task<List<TrackinigViewModel>> TrackingByCn(string Cn_Number)
+        /// <summary>
+        /// SELECT of TrackinigViewModel rows from shipment_status.
+        /// </summary>
+        internal const string StatusRows = "SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, "
+            + "TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status ";
+
+        public Task<List<TrackinigViewModel>> TrackingByCn(string Cn_Number)
         {
-            using (var con = DB.Local())
-            {
-                string sql = "SELECT Item_No, Status, Branch_Id, Destination, Cour_Code, Cour_Name, DATE_FORMAT(Status_Date, '%Y-%m-%d') AS Status_Date, "
-                    + "TIME_FORMAT(Status_Time, '%H:%i:%s') AS Status_Time FROM shipment_status WHERE Item_No = @Cn_Number ORDER BY Status_Id";
-                return (await con.QueryAsync<TrackinigViewModel>(sql, new { Cn_Number })).ToList();
-            }
+            return Tracking(Cn_Number, true);
+        }
+
+        /// <summary>
+        /// The CN's status rows in order, from the local database or the online one.
+        /// </summary>
+        internal static Task<List<TrackinigViewModel>> Tracking(string Cn_Number, bool local)
+        {
+            return DB.List<TrackinigViewModel>(StatusRows + "WHERE Item_No = @Cn_Number ORDER BY Status_Id", new { Cn_Number }, local);
         }
 
         public Task<List<DispatchModel>> VanLoadingReport(string DateFrom, string DateTo, uint BranchId)

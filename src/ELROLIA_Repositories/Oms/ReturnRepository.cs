@@ -40,7 +40,7 @@ namespace ELROLIA_Repositories.Oms
                         + "(SELECT 1 FROM shipment_status WHERE Item_No = @Item_No AND Branch_Id = @Branch_Id AND Status = 'AR') LIMIT 1";
                     if (await con.ExecuteAsync(sql, model, tx) == 0)
                         return false;
-                    await con.ExecuteAsync(DispatchRepository.StatusInsert("return_to_origin", RC.RF), model, tx);
+                    await con.ExecuteAsync(DispatchRepository.StatusInsert("return_to_origin"), new { model.Item_No, model.Branch_Id, Status = RC.RF.ToString() }, tx);
                     tx.Commit();
                     return true;
                 }

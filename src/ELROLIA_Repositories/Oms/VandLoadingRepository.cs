@@ -58,13 +58,9 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         internal static async Task<GenericResponse> Bag(string BagNo, uint Branch_id)
         {
-            using (var con = DB.Local())
-            {
-                var rows = (await con.QueryAsync<DispatchModel>("SELECT Mbag, Pbag, Item_No, Item_Type, Branch_Id, Origin_Id, Destination_Id, Destination, Pcs, Weight, "
-                    + "DATE_FORMAT(Dispatch_Date, '%Y-%m-%d') AS Dispatch_Date, TIME_FORMAT(Dispatch_Time, '%H:%i:%s') AS Dispatch_Time, User_Id "
-                    + "FROM dispatch WHERE Branch_Id = @Branch_id AND (Mbag = @BagNo OR Pbag = @BagNo) ORDER BY Dispatch_Id", new { BagNo, Branch_id })).ToList();
-                return Found(rows.Count > 0, rows, "Bag not found");
-            }
+            var rows = await DB.List<DispatchModel>(DispatchRepository.Select("dispatch")
+                + "WHERE d.Branch_Id = @Branch_id AND (d.Mbag = @BagNo OR d.Pbag = @BagNo) ORDER BY d.Dispatch_Id", new { BagNo, Branch_id });
+            return Found(rows.Count > 0, rows, "Bag not found");
         }
 
         /// <summary>
