@@ -13,7 +13,7 @@ namespace QuataTor.Tests
 
         static DispatchLogic Setup()
         {
-            Db.Clear("dispatch", "shipment_status", "branches");
+            Db.Clear("dispatch", "shipment_status", "branches", "gatepass", "van_loading");
             Db.Local("INSERT INTO branches (Branch_Id, Branch_Name, Barcode) VALUES (1, 'Karachi', 'KH'), (2, 'Lahore', 'LH')");
             return new DispatchLogic();
         }
@@ -39,7 +39,11 @@ namespace QuataTor.Tests
             Assert.True(r.IsValid);
             Assert.Equal("KHP1", ((DispatchModel)r.GenericObject).Pbag);
             string today = DateTime.Today.ToString("yyyy-MM-dd");
-            Assert.Equal(3, (await l.VanLoadingReport(today, today, 1)).Count);
+            Assert.Empty(await l.VanLoadingReport(today, today, 1));
+            long trans = (long)await new DispatchGatepassLogic().Add(new GatepassModel { Branch_Id = 1, Van_No = "V1" });
+            await new VanLoadingLogic().Add(new VanLoadingModel { Trans_Id = trans, Item_No = "KHP1", Branch_Id = 1 });
+            var report = await l.VanLoadingReport(today, today, 1);
+            Assert.Equal(new[] { (Cn, trans), ("KHP1", trans) }, report.Select(x => (x.Item_No, x.Trans_Id)));
         }
 
         [Fact]

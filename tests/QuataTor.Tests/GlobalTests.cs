@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ELROLIA_Models.Global;
+using ELROLIA_Models.Oms;
+using ELROLIA_Models.ViewModels;
 using QuataTor.Global;
+using QuataTor.Oms;
 using Xunit;
 
 namespace QuataTor.Tests
@@ -66,8 +70,16 @@ namespace QuataTor.Tests
         [Fact]
         public async Task FinalStatus()
         {
+            Db.Clear("books_details", "books_orders");
+            Db.Local("INSERT INTO book_types VALUES (1,'B',7)");
+            var books = new BooksLogic();
+            var range = new BooksDetailsModel { Origin_Id = 1, Start_Range = 1, End_Range = 49, Book_Type_Id = 1, Courier_Id = 5 };
+            await books.AddBooksOrder(new BooksViewModel { BooksDetails = new List<BooksDetailsModel> { range } });
             Assert.Equal("No Record found", (await l.GetFinalStatus("KH1", 1)).Message);
-            foreach (var (s, m) in new[] { ("CB", "Not Record Received from Bluecrest"), ("RC", "Shipment Received from Bluecrest"),
+            await books.UpdateBooksToCourier(range);
+            Assert.Equal("No Record found", (await l.GetFinalStatus("KH50", 1)).Message);
+            Assert.Equal("Not Record Received from Bluecrest", (await l.GetFinalStatus("KH1", 1)).Message);
+            foreach (var (s, m) in new[] { ("RC", "Shipment Received from Bluecrest"),
                 ("DP", "Shipment Dispatched to LHR"), ("RF", "Shipment Reforward to LHR"), ("AR", "Shipment Arrived"), ("AC", "Shipment Assigned to Ali") })
             {
                 Status("KH1", s);

@@ -86,9 +86,9 @@ namespace QuataTor.Tests
             Assert.True(await l.UpdateDataToElroliaDB());
             Assert.False(await l.UpdateDataToElroliaDB());
             Assert.Equal("R1", Db.Scalar<string>("SELECT Cour_Code FROM packet_receive", online: true));
-            var d = await new LanterioLogic().WithoutPrefixLanterio("0150");
+            var d = await new LanterioLogic().WithoutPrefixLanterio("000000150");
             Assert.Equal((true, Cn, 10), (d.Status, d.CN_Number, d.Origin_Id));
-            Assert.False((await l.WithoutPrefixLanterio("0999")).Status);
+            Assert.False((await l.WithoutPrefixLanterio("0150")).Status);
             var e = new EShipLogic();
             Assert.Equal(Cn, (await e.GetEShipReport("N", "10", "7", "2026-01-05")).Single().CN_Number);
             Assert.Equal(1, (await e.GetEShipDataSyncReport("N", "", "", "")).Single().Received);

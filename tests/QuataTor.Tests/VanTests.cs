@@ -16,7 +16,7 @@ namespace QuataTor.Tests
         {
             Db.Clear("gatepass", "dispatch", "van_loading", "van_transfer", "airport_movement", "van_arrival", "shipment_status", "branches");
             Db.Local("INSERT INTO branches (Branch_Id, Branch_Name, Barcode) VALUES (1, 'Lahore', 'LH'), (2, 'Karachi', 'KH')");
-            Db.Local("INSERT INTO gatepass (Trans_Id, Branch_Id, Van_No, Trans_Type, Is_Closed) VALUES (1, 1, 'V1', 'AIR', 0), (2, 1, 'V2', 'AIR', 1), (3, 1, 'V3', 'AIR', 0)");
+            Db.Local("INSERT INTO gatepass (Trans_Id, Branch_Id, Van_No, Is_Closed) VALUES (1, 1, 'V1', 0), (2, 1, 'V2', 1), (3, 1, 'V3', 0)");
             Db.Local("INSERT INTO dispatch (Mbag, Item_No, Branch_Id, Destination_Id, Pcs, Weight) VALUES "
                 + "('LHM1', 'LH1000000001', 1, 2, 1, 2.5), ('LHM1', 'LH1000000002', 1, 2, 3, 1.5), (NULL, 'LH1000000003', 1, 2, 2, 4)");
         }
@@ -82,11 +82,13 @@ namespace QuataTor.Tests
         public async Task AirportMovementRecordsBagOnceAndRefusesRepeat()
         {
             Setup();
+            long trans = (long)await new DispatchGatepassLogic().Add(new GatepassModel { Branch_Id = 1, Van_No = "V4", Trans_Type = "AIR" });
             var logic = new AirPortMovementLogic();
-            Assert.True((await logic.Add(Item(1, "LHM1"))).IsSuccessfullyExecuted);
-            Assert.Equal("Shipment already scanned", (await logic.Add(Item(1, "LHM1"))).Message);
-            Assert.Equal(4m, (await logic.GetByTransId(1, 1, "AIR", true)).Single().Weight);
-            Assert.Single(await logic.getGatepassDetail(1, 1, "AIR"));
+            Assert.True((await logic.Add(Item(trans, "LHM1"))).IsSuccessfullyExecuted);
+            Assert.Equal("Shipment already scanned", (await logic.Add(Item(trans, "LHM1"))).Message);
+            Assert.Equal(4m, (await logic.GetByTransId(trans, 1, "AIR", true)).Single().Weight);
+            Assert.Equal("V4", (await logic.getGatepassDetail(trans, 1, "AIR")).Single().Van_No);
+            Assert.Empty(await logic.getGatepassDetail(1, 1, "AIR"));
         }
 
         [Fact]

@@ -8,5 +8,6 @@ namespace ELROLIA_Models.Oms
         public int Branch_Id { get; set; }
         public string Trans_Date { get; set; }
         public bool Is_Closed { get; set; }
+        public string Trans_Type { get; set; }
     }
 }

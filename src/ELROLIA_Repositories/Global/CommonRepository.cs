@@ -15,11 +15,16 @@ namespace ELROLIA_Repositories.Global
     public class CommonRepository : ICommonRepository
     {
         /// <summary>
-        /// The item's latest row of the status table (highest Status_Id) at any branch, or null.
+        /// The item's latest row of the status table (highest Status_Id) at any branch; else CB
+        /// from a booklet of its origin issued to a rider; else null.
         /// </summary>
-        public Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
+        public async Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            return DB.First<TrackinigViewModel>(DispatchRepository.StatusRows + "WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no });
+            using (var con = DB.Local())
+            {
+                return await con.QueryFirstOrDefaultAsync<TrackinigViewModel>(DispatchRepository.StatusRows + "WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no })
+                    ?? await PacketReceiveRepository.IssuedTo<TrackinigViewModel>(con, item_no, 0);
+            }
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace ELROLIA_Repositories.Oms
 {
     public class DispatchGatepassRepository : IDispatchGatepassRepository
     {
-        internal const string SelectGatepass = "SELECT Trans_Id, Van_No, Route_Id, Branch_Id, DATE_FORMAT(Trans_Date, '%Y-%m-%d') AS Trans_Date, Is_Closed FROM gatepass ";
+        internal const string SelectGatepass = "SELECT Trans_Id, Van_No, Route_Id, Branch_Id, DATE_FORMAT(Trans_Date, '%Y-%m-%d') AS Trans_Date, Is_Closed, Trans_Type FROM gatepass ";
         private const string GatepassByTrans = SelectGatepass + "WHERE Trans_Id = @trans_id AND Branch_Id = @Branch_Id";
         private const string CloseSql = "UPDATE gatepass SET Is_Closed = 1 WHERE Trans_Id = @trans_id AND Branch_Id = @Branch_Id AND Is_Closed = 0";
 
@@ -30,7 +30,7 @@ namespace ELROLIA_Repositories.Oms
         {
             using (var con = DB.Local())
             {
-                const string sql = "INSERT INTO gatepass (Branch_Id, Van_No, Route_Id, Trans_Date, Trans_Time) VALUES (@Branch_Id, @Van_No, @Route_Id, CURDATE(), CURTIME()); SELECT LAST_INSERT_ID();";
+                const string sql = "INSERT INTO gatepass (Branch_Id, Van_No, Route_Id, Trans_Type, Trans_Date, Trans_Time) VALUES (@Branch_Id, @Van_No, @Route_Id, @Trans_Type, CURDATE(), CURTIME()); SELECT LAST_INSERT_ID();";
                 return await con.ExecuteScalarAsync<long>(sql, model);
             }
         }

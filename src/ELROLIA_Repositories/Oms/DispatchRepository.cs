@@ -16,13 +16,13 @@ namespace ELROLIA_Repositories.Oms
     {
         /// <summary>
         /// SELECT of DispatchModel rows from dispatch or return_to_origin (alias d), with the
-        /// origin's name.
+        /// origin's name and any further columns.
         /// </summary>
-        internal static string Select(string table)
+        internal static string Select(string table, string columns = "")
         {
             return "SELECT d.Mbag, d.Pbag, d.Item_No, d.Item_Type, d.Branch_Id, d.Origin_Id, b.Branch_Name AS Origin, "
                 + "d.Destination_Id, d.Destination, d.Pcs, d.Weight, DATE_FORMAT(d.Dispatch_Date, '%Y-%m-%d') AS Dispatch_Date, "
-                + "TIME_FORMAT(d.Dispatch_Time, '%H:%i:%s') AS Dispatch_Time, d.User_Id FROM " + table
+                + "TIME_FORMAT(d.Dispatch_Time, '%H:%i:%s') AS Dispatch_Time, d.User_Id" + columns + " FROM " + table
                 + " d LEFT JOIN branches b ON b.Branch_Id = d.Origin_Id ";
         }
 
@@ -210,9 +210,14 @@ namespace ELROLIA_Repositories.Oms
             return DB.List<TrackinigViewModel>(StatusRows + "WHERE Item_No = @Cn_Number ORDER BY Status_Id", new { Cn_Number }, local);
         }
 
+        /// <summary>
+        /// The dispatch rows of the bags and CNs loaded on a van at the branch between the dates,
+        /// each with the gatepass it was loaded on.
+        /// </summary>
         public Task<List<DispatchModel>> VanLoadingReport(string DateFrom, string DateTo, uint BranchId)
         {
-            return Query(true, "WHERE d.Branch_Id = @BranchId AND d.Dispatch_Date BETWEEN @DateFrom AND @DateTo", new { DateFrom, DateTo, BranchId });
+            return DB.List<DispatchModel>(Select("dispatch", ", v.Trans_Id") + "JOIN van_loading v ON v.Branch_Id = d.Branch_Id AND v.Item_No IN (d.Mbag, d.Pbag, d.Item_No) "
+                + "WHERE v.Branch_Id = @BranchId AND v.Load_Date BETWEEN @DateFrom AND @DateTo ORDER BY v.Van_Loading_Id, d.Dispatch_Id", new { DateFrom, DateTo, BranchId });
         }
 
         private async Task<List<DispatchModel>> Query(bool local, string where, object param)

@@ -77,7 +77,7 @@ namespace ELROLIA_Repositories.Oms
                     @"SELECT Item_No AS CN_Number, CN_Ref, Status, Branch_Id, Courier_Id, Cour_Code, Cour_Name FROM shipment_status
                     WHERE Item_No = @cn AND (@cn_ref IS NULL OR CN_Ref IS NULL OR CN_Ref = @cn_ref) ORDER BY Status_Id DESC LIMIT 1",
                     new { cn, cn_ref });
-                return last ?? await IssuedTo(con, cn, branchId);
+                return last ?? await IssuedTo<PacketReceiveModel>(con, cn, branchId);
             }
         }
 
@@ -86,10 +86,10 @@ namespace ELROLIA_Repositories.Oms
         /// there is none. The booklet's origin is branchId, or when 0 the branch whose Barcode is
         /// the CN's prefix.
         /// </summary>
-        private static Task<PacketReceiveModel> IssuedTo(IDbConnection con, string cn, uint branchId)
+        internal static Task<T> IssuedTo<T>(IDbConnection con, string cn, uint branchId)
         {
-            return con.QueryFirstOrDefaultAsync<PacketReceiveModel>(
-                @"SELECT @cn AS CN_Number, 'CB' AS Status, b.Courier_Id, b.Cour_Code, c.Cour_Name, b.Book_Type_Id, b.Origin_Id
+            return con.QueryFirstOrDefaultAsync<T>(
+                @"SELECT @cn AS CN_Number, @cn AS Item_No, 'CB' AS Status, b.Courier_Id, b.Cour_Code, c.Cour_Name, b.Book_Type_Id, b.Origin_Id
                 FROM books_details b LEFT JOIN couriers c ON c.Cour_ID = b.Courier_Id
                 WHERE b.Courier_Id IS NOT NULL AND CAST(SUBSTRING(@cn, 3) AS UNSIGNED) BETWEEN b.Start_Range AND b.End_Range
                     AND (b.Origin_Id = @branchId OR @branchId = 0 AND b.Origin_Id IN (SELECT Branch_Id FROM branches WHERE Barcode = LEFT(@cn, 2)))
@@ -152,7 +152,7 @@ namespace ELROLIA_Repositories.Oms
         }
 
         /// <summary>
-        /// The latest booking whose CN ends with the given digits, with its booking data.
+        /// The latest booking whose CN, less its two-letter prefix, is the short CN, with its booking data.
         /// </summary>
         public async Task<DaraResponseModel> WithoutPrefixLanterio(string ShortCn)
         {
@@ -160,7 +160,7 @@ namespace ELROLIA_Repositories.Oms
             {
                 var res = await con.QueryFirstOrDefaultAsync<DaraResponseModel>(
                     @"SELECT CN_Number, Origin_Id, Destination_Id, Pcs, Weight, Cod_Amount FROM bookings
-                    WHERE RIGHT(CN_Number, CHAR_LENGTH(@ShortCn)) = @ShortCn ORDER BY Book_Date DESC, CN_Number LIMIT 1",
+                    WHERE SUBSTRING(CN_Number, 3) = @ShortCn ORDER BY Book_Date DESC, CN_Number LIMIT 1",
                     new { ShortCn });
                 if (res == null)
                     return new DaraResponseModel { Status = false, Message = "No booking found for CN " + ShortCn + "." };
@@ -236,7 +236,7 @@ namespace ELROLIA_Repositories.Oms
         {
             using (var con = DB.Local())
             {
-                return await IssuedTo(con, cn, 0);
+                return await IssuedTo<PacketReceiveModel>(con, cn, 0);
             }
         }
     }
