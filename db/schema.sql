@@ -1,7 +1,7 @@
 -- The product's schema: loaded by db/start.sh into both elrolia_local (the branch's database)
 -- and elrolia_online (the central one). Columns are named as the model properties they fill.
 
--- == Shared: branches, cities, riders, the shipment status table ==
+-- Branches, cities, riders, the shipment status table
 
 CREATE TABLE branches (
   Branch_Id INT PRIMARY KEY,
@@ -180,7 +180,7 @@ CREATE TABLE van_arrival (
   UNIQUE KEY (Item_No, Branch_Id)
 );
 
--- == Issue 2: users, roles, menus, apps ==
+-- Users, roles, menus, apps
 
 CREATE TABLE apps (
   App_Id INT PRIMARY KEY,
@@ -248,7 +248,7 @@ CREATE TABLE nav_pincode (
   Pincode VARCHAR(10) NOT NULL
 );
 
--- == Issue 3: global lookups ==
+-- Global lookups
 
 CREATE TABLE departments (
   Department_Id INT PRIMARY KEY,
@@ -336,7 +336,7 @@ CREATE TABLE nav_desk_update (
   Update_Url VARCHAR(255) NOT NULL
 );
 
--- == Issue 4: packet receive, reference CNs, e-ship ==
+-- Packet receive, reference CNs, e-ship
 
 -- CNs received at the branch from riders (RC); CN_Ref '' when the whole CN is received.
 -- Is_Synced: copied to the online database (UpdateDataToElroliaDB).
@@ -378,7 +378,7 @@ CREATE TABLE cn_ref (
   KEY (CN_Number)
 );
 
--- == Issue 5: booklets ==
+-- Booklets
 
 -- The ways a book type is booked.
 CREATE TABLE book_booking_via (
@@ -410,7 +410,7 @@ CREATE TABLE express_staff (
   PRIMARY KEY (City_Id, Staff_Code)
 );
 
--- == Issue 6: bags, returns, bag arrivals ==
+-- Bags, returns, bag arrivals
 
 -- CNs put into a return bag back to their origin (Destination_Id = the CN's origin branch).
 -- Is_Printed: the master bag's label is printed, so the bag is closed.
@@ -451,7 +451,7 @@ CREATE TABLE bag_arrival (
   KEY (Pbag)
 );
 
--- == Issue 7: gatepasses, van time in / out ==
+-- Gatepasses, van time in / out
 
 -- Van routes of gatepasses and their stations in running order.
 CREATE TABLE van_routes (
@@ -491,7 +491,7 @@ CREATE TABLE gatepass_mobile_in_out (
   KEY (Trans_Id, Branch_Id)
 );
 
--- == Issue 8: van loading, transfer, airport, van arrival ==
+-- Van loading, transfer, airport, van arrival
 
 -- Van changes of a gatepass (SaveVanTransfer): its loading went from From_Van_No to To_Van_No.
 CREATE TABLE van_transfer (
@@ -505,7 +505,7 @@ CREATE TABLE van_transfer (
   User_Id INT
 );
 
--- == Issue 9: local routes ==
+-- Local routes
 
 CREATE TABLE local_area_types (
   Area_Type_Id INT AUTO_INCREMENT PRIMARY KEY,
@@ -569,7 +569,7 @@ CREATE TABLE local_route_assign (
   KEY (Emp_No)
 );
 
--- == Issue 10: incidents, images ==
+-- Incidents, images
 
 CREATE TABLE incident_types (
   Incident_Type_Id INT AUTO_INCREMENT PRIMARY KEY,

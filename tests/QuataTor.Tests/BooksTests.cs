@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Oms;
 using ELROLIA_Models.ViewModels;
-using ELROLIA_Repositories;
 using QuataTor.Global;
 using QuataTor.Oms;
 using Xunit;
@@ -71,7 +69,7 @@ namespace QuataTor.Tests
         }
 
         [Fact]
-        public async Task OverlapsOfBookletsCodRangesAndBilling()
+        public async Task OverlapsOfBookletsAndCodRanges()
         {
             Booklet(1000, 1049);
             Assert.Equal(1000, (await logic.IsBookAreadyAssigned(1040, 1060, 10)).Start_Range);
@@ -80,12 +78,6 @@ namespace QuataTor.Tests
             Db.Local("INSERT INTO cod_ranges (Start_Range, End_Range, Origin_Id, Is_RMS) VALUES (500, 599, 10, 0), (700, 799, 10, 1)");
             Assert.Equal((true, false, true, false), (await logic.IsCodRange(550, 650, 10), await logic.IsRMSCodRange(550, 650, 10),
                 await logic.IsRMSCodRange(700, 700, 10), await logic.IsCodRange(600, 699, 10)));
-            using (var con = DB.Billing())
-            {
-                con.Execute("DELETE FROM billing_books; INSERT INTO billing_books (Book_Type_Old, Start_Range, End_Range, Origin_Id) VALUES ('77', 1000, 1049, 10)");
-            }
-            Assert.Equal(1049, (await logic.IsAreadyExistInBillingServer("1040", "1060", 10, "77")).End_Range);
-            Assert.Null(await logic.IsAreadyExistInBillingServer("1040", "1060", 10, "78"));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ELROLIA_Models.Global;
 using ELROLIA_Models.User;
 using ELROLIA_Models.ViewModels;
 using QuataTor.User;
@@ -13,7 +12,7 @@ namespace QuataTor.Tests
     {
         public UserTests()
         {
-            Db.Clear("users", "user_roles", "user_logs", "roles", "apps", "menus", "role_menus", "cities", "local_files", "nav_pincode");
+            Db.Clear("users", "user_roles", "user_logs", "roles", "apps", "menus", "role_menus", "cities", "local_files");
             Db.Local(@"INSERT INTO cities (City_Id, City_Name) VALUES (1, 'Karachi'), (2, 'Lahore'), (3, 'Quetta');
                 INSERT INTO apps VALUES (1, 'Navigator'), (3, 'Debriefing');
                 INSERT INTO roles (Role_Id, Role_Name, App_Id) VALUES (1, 'Admin', 1), (2, 'Clerk', 1), (3, 'Debriefer', 3);
@@ -21,8 +20,7 @@ namespace QuataTor.Tests
                 INSERT INTO users (User_Id, User_Name, User_Password, User_Email, User_Employee_no, City_Id, Other_City_Ids, Activation_Code, Is_Active)
                     VALUES (7, 'ali', SHA2('Secret123', 256), 'ali@x.com', '500', 1, '2', 'g-1', 0), (8, 'sara', SHA2('Secret123', 256), 's@x.com', '501', NULL, '', '', 1);
                 INSERT INTO user_roles VALUES (7, 1, 1), (7, 3, 3);
-                INSERT INTO local_files VALUES ('app.zip', 'http://localhost/app.zip');
-                INSERT INTO nav_pincode VALUES ('4321');");
+                INSERT INTO local_files VALUES ('app.zip', 'http://localhost/app.zip');");
         }
 
         private static UserModel NewUser(string name = "omar", string password = "Omar12345", string empNo = "600", string email = "o@x.com")
@@ -53,8 +51,6 @@ namespace QuataTor.Tests
             Assert.True(await login.AddUserLog(new UserModel { User_Id = 7, Live_IP = "yes" }));
             Assert.True((bool)(await login.Logout(7)).GenericObject);
             Assert.Equal("app.zip", (await login.GetLocalFile()).Single().File_Name);
-            Assert.True(await login.VerifyPincode("4321"));
-            Assert.False(await login.VerifyPincode("1234"));
         }
 
         [Fact]

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Global;
@@ -20,11 +19,8 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<TrackinigViewModel> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.QueryFirstOrDefaultAsync<TrackinigViewModel>(DispatchRepository.StatusRows + "WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no })
-                    ?? await PacketReceiveRepository.IssuedTo<TrackinigViewModel>(con, item_no, 0);
-            }
+            return await DB.First<TrackinigViewModel>(DispatchRepository.StatusRows + "WHERE Item_No = @item_no ORDER BY Status_Id DESC LIMIT 1", new { item_no })
+                ?? await DB.First<TrackinigViewModel>(PacketReceiveRepository.IssuedTo, new { cn = item_no, branchId = 0 });
         }
 
         /// <summary>
@@ -33,13 +29,8 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<List<CNRefModel>> GetRefCn(string Cn_Number, uint Branch_Id)
         {
-            using (var con = DB.Local())
-            {
-                var res = (await con.QueryAsync<CNRefModel>(
-                    "SELECT CN_Number, CN_Ref, Branch_Id, Is_Generated FROM cn_ref WHERE CN_Number = @Cn_Number AND Branch_Id = @Branch_Id ORDER BY Is_Generated, CN_Ref",
-                    new { Cn_Number, Branch_Id })).ToList();
-                return res.Count > 0 ? res : null;
-            }
+            var res = await DB.List<CNRefModel>("SELECT CN_Number, CN_Ref, Branch_Id, Is_Generated FROM cn_ref WHERE CN_Number = @Cn_Number AND Branch_Id = @Branch_Id ORDER BY Is_Generated, CN_Ref", new { Cn_Number, Branch_Id });
+            return res.Count > 0 ? res : null;
         }
 
         /// <summary>
@@ -102,24 +93,18 @@ namespace ELROLIA_Repositories.Global
         /// <summary>
         /// True when the CN's digits lie in a COD range.
         /// </summary>
-        public async Task<bool> IsCod(string Short_CN)
+        public Task<bool> IsCod(string Short_CN)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM cod_ranges WHERE @Short_CN BETWEEN Start_Range AND End_Range", new { Short_CN }) > 0;
-            }
+            return DB.Exists("SELECT COUNT(*) FROM cod_ranges WHERE @Short_CN BETWEEN Start_Range AND End_Range", new { Short_CN });
         }
 
         /// <summary>
         /// True when the local database holds a COD booking (Cod_Amount > 0) of the CN: the full
         /// CN when IsLoginBarcode, else any CN with the digits Short_CN.
         /// </summary>
-        public async Task<bool> IsCodLocal(string Short_CN, string FullCn, bool IsLoginBarcode)
+        public Task<bool> IsCodLocal(string Short_CN, string FullCn, bool IsLoginBarcode)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM bookings WHERE Cod_Amount > 0 AND IF(@IsLoginBarcode, CN_Number = @FullCn, SUBSTRING(CN_Number, 3) = @Short_CN)", new { Short_CN, FullCn, IsLoginBarcode }) > 0;
-            }
+            return DB.Exists("SELECT COUNT(*) FROM bookings WHERE Cod_Amount > 0 AND IF(@IsLoginBarcode, CN_Number = @FullCn, SUBSTRING(CN_Number, 3) = @Short_CN)", new { Short_CN, FullCn, IsLoginBarcode });
         }
 
         public Task<List<ProvinceModel>> GetProvinces()
@@ -162,11 +147,8 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<bool> CheckTerminalStatus(string CN)
         {
-            using (var con = DB.Local())
-            {
-                string status = await con.ExecuteScalarAsync<string>("SELECT Status FROM shipment_status WHERE Item_No = @CN ORDER BY Status_Id DESC LIMIT 1", new { CN });
-                return status == "AR" || status == "AC";
-            }
+            string status = await DB.First<string>("SELECT Status FROM shipment_status WHERE Item_No = @CN ORDER BY Status_Id DESC LIMIT 1", new { CN });
+            return status == "AR" || status == "AC";
         }
 
         /// <summary>
@@ -214,8 +196,6 @@ namespace ELROLIA_Repositories.Global
         {
             return DB.First<CodDownloadModel>("SELECT CN_Number, Return_Location_Id FROM return_locations WHERE CN_Number = @Cn AND Return_Location_Id = @BranchId", new { Cn, BranchId }, isLocal);
         }
-
-
 
         private static Aes Cipher()
         {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 
@@ -16,19 +14,13 @@ namespace ELROLIA_Repositories.Global
         /// </summary>
         public async Task<CourierModel> AddCourier(CourierModel model)
         {
-            using (var con = DB.Local())
-            {
-                model.Cour_ID = await con.ExecuteScalarAsync<int>("INSERT INTO couriers (Cour_Code, Cour_Name, Station_ID, Courier_Type_Id) VALUES (@Cour_Code, @Cour_Name, @Station_ID, @Courier_Type_Id); SELECT LAST_INSERT_ID();", model);
-                return model;
-            }
+            model.Cour_ID = await DB.First<int>("INSERT INTO couriers (Cour_Code, Cour_Name, Station_ID, Courier_Type_Id) VALUES (@Cour_Code, @Cour_Name, @Station_ID, @Courier_Type_Id); SELECT LAST_INSERT_ID();", model);
+            return model;
         }
 
-        public async Task<bool> CheckCourierCodeExists(int Station_ID, string Cour_Code)
+        public Task<bool> CheckCourierCodeExists(int Station_ID, string Cour_Code)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<int>("SELECT COUNT(*) FROM couriers WHERE Station_ID = @Station_ID AND Cour_Code = @Cour_Code", new { Station_ID, Cour_Code }) > 0;
-            }
+            return DB.Exists("SELECT COUNT(*) FROM couriers WHERE Station_ID = @Station_ID AND Cour_Code = @Cour_Code", new { Station_ID, Cour_Code });
         }
 
         public async Task<bool> DeleteCourierByID(int Cour_ID)

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Global;
 using ELROLIA_IRepositories.Global;
 

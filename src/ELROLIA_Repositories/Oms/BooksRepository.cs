@@ -157,9 +157,9 @@ namespace ELROLIA_Repositories.Oms
             return CodRange(Start_cn, End_cn, Origin_Id, false);
         }
 
-        private async Task<bool> CodRange(long Start_Range, long End_Range, int Origin_Id, bool RmsOnly)
+        private Task<bool> CodRange(long Start_Range, long End_Range, int Origin_Id, bool RmsOnly)
         {
-            return await DB.First<int>("SELECT COUNT(*) FROM cod_ranges" + Overlap + " AND (@RmsOnly = 0 OR Is_RMS = 1)", new { Start_Range, End_Range, Origin_Id, RmsOnly }) > 0;
+            return DB.Exists("SELECT COUNT(*) FROM cod_ranges" + Overlap + " AND (@RmsOnly = 0 OR Is_RMS = 1)", new { Start_Range, End_Range, Origin_Id, RmsOnly });
         }
 
         /// <summary>

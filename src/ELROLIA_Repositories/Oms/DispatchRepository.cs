@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Dapper;
 using ELROLIA_Generics;
@@ -102,16 +101,12 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<GenericResponse> IsDispatched(string itemno, string current_status)
         {
-            using (var con = DB.Local())
-            {
-                string sql = "SELECT EXISTS (SELECT 1 FROM shipment_status WHERE Item_No = @itemno AND Status = 'DP' AND Status_Id > "
-                    + "COALESCE((SELECT MAX(Status_Id) FROM shipment_status WHERE Item_No = @itemno AND Status = @current_status), 0))";
-                bool dispatched = await con.ExecuteScalarAsync<bool>(sql, new { itemno, current_status });
-                DispatchModel row = dispatched
-                    ? await con.QueryFirstOrDefaultAsync<DispatchModel>(Select("dispatch") + "WHERE d.Item_No = @itemno ORDER BY d.Dispatch_Id DESC LIMIT 1", new { itemno })
-                    : null;
-                return new GenericResponse { IsValid = dispatched, IsSuccessfullyExecuted = true, Message = dispatched ? "Dispatched" : "Not dispatched", TypeOfMessage = GenericEnums.MessageType.info, GenericObject = row };
-            }
+            bool dispatched = await DB.Exists("SELECT COUNT(*) FROM shipment_status WHERE Item_No = @itemno AND Status = 'DP' AND Status_Id > "
+                + "COALESCE((SELECT MAX(Status_Id) FROM shipment_status WHERE Item_No = @itemno AND Status = @current_status), 0)", new { itemno, current_status });
+            DispatchModel row = dispatched
+                ? await DB.First<DispatchModel>(Select("dispatch") + "WHERE d.Item_No = @itemno ORDER BY d.Dispatch_Id DESC LIMIT 1", new { itemno })
+                : null;
+            return new GenericResponse { IsValid = dispatched, IsSuccessfullyExecuted = true, Message = dispatched ? "Dispatched" : "Not dispatched", TypeOfMessage = GenericEnums.MessageType.info, GenericObject = row };
         }
 
         /// <summary>

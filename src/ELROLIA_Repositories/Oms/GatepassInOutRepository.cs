@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Oms;
 
@@ -44,16 +42,12 @@ namespace ELROLIA_Repositories.Oms
         }
 
         /// <summary>The stations of the gatepass's route in running order.</summary>
-        public async Task<List<GatepassInOutModel>> GetRouteStationByTransId(long trans_id)
+        public Task<List<GatepassInOutModel>> GetRouteStationByTransId(long trans_id)
         {
-            using (var con = DB.Local())
-            {
-                const string sql = @"SELECT g.Trans_Id, g.Branch_Id, g.Route_Id, r.Route_Name, s.Station_Id, b.Branch_Name AS Station_Name
-                    FROM gatepass g JOIN van_route_stations s ON s.Route_Id = g.Route_Id
-                    LEFT JOIN van_routes r ON r.Route_Id = g.Route_Id LEFT JOIN branches b ON b.Branch_Id = s.Station_Id
-                    WHERE g.Trans_Id = @trans_id ORDER BY s.Seq_No, s.Station_Id";
-                return (await con.QueryAsync<GatepassInOutModel>(sql, new { trans_id })).ToList();
-            }
+            return DB.List<GatepassInOutModel>(@"SELECT g.Trans_Id, g.Branch_Id, g.Route_Id, r.Route_Name, s.Station_Id, b.Branch_Name AS Station_Name
+                FROM gatepass g JOIN van_route_stations s ON s.Route_Id = g.Route_Id
+                LEFT JOIN van_routes r ON r.Route_Id = g.Route_Id LEFT JOIN branches b ON b.Branch_Id = s.Station_Id
+                WHERE g.Trans_Id = @trans_id ORDER BY s.Seq_No, s.Station_Id", new { trans_id });
         }
 
         /// <summary>As UpdateTimeInOut, for a trip without a gatepass (NOCR).</summary>
@@ -63,16 +57,12 @@ namespace ELROLIA_Repositories.Oms
         }
 
         /// <summary>The times recorded from the mobile app at the stations, in the order recorded.</summary>
-        public async Task<List<GatepassInOutModel>> GetMobileInOutByTransId(long trans_id, uint branch)
+        public Task<List<GatepassInOutModel>> GetMobileInOutByTransId(long trans_id, uint branch)
         {
-            using (var con = DB.Local())
-            {
-                const string sql = @"SELECT m.Trans_Id, m.Branch_Id, m.Station_Id, b.Branch_Name AS Station_Name,
-                    " + Times + @"
-                    FROM gatepass_mobile_in_out m LEFT JOIN branches b ON b.Branch_Id = m.Station_Id
-                    WHERE m.Trans_Id = @trans_id AND m.Branch_Id = @branch ORDER BY m.Mobile_In_Out_Id";
-                return (await con.QueryAsync<GatepassInOutModel>(sql, new { trans_id, branch })).ToList();
-            }
+            return DB.List<GatepassInOutModel>(@"SELECT m.Trans_Id, m.Branch_Id, m.Station_Id, b.Branch_Name AS Station_Name,
+                " + Times + @"
+                FROM gatepass_mobile_in_out m LEFT JOIN branches b ON b.Branch_Id = m.Station_Id
+                WHERE m.Trans_Id = @trans_id AND m.Branch_Id = @branch ORDER BY m.Mobile_In_Out_Id", new { trans_id, branch });
         }
 
         /// <summary>The gatepasses whose van has no time in yet.</summary>
@@ -81,22 +71,14 @@ namespace ELROLIA_Repositories.Oms
             return await DB.List<GatepassInOutModel>(SelectGatepass + "WHERE Time_In IS NULL ORDER BY Trans_Id");
         }
 
-        private static async Task<List<GatepassInOutModel>> Report(bool isLocal, string DateFrom, string DateTo, uint BranchId)
+        private static Task<List<GatepassInOutModel>> Report(bool isLocal, string DateFrom, string DateTo, uint BranchId)
         {
-            using (var con = DB.Pick(isLocal))
-            {
-                const string sql = SelectGatepass + "WHERE Branch_Id = @BranchId AND Trans_Date BETWEEN @DateFrom AND @DateTo ORDER BY Trans_Id";
-                return (await con.QueryAsync<GatepassInOutModel>(sql, new { DateFrom, DateTo, BranchId })).ToList();
-            }
+            return DB.List<GatepassInOutModel>(SelectGatepass + "WHERE Branch_Id = @BranchId AND Trans_Date BETWEEN @DateFrom AND @DateTo ORDER BY Trans_Id", new { DateFrom, DateTo, BranchId }, isLocal);
         }
 
-        private static async Task<bool> Update(string table, GatepassInOutModel model)
+        private static Task<bool> Update(string table, GatepassInOutModel model)
         {
-            using (var con = DB.Local())
-            {
-                string sql = "UPDATE " + table + " SET Time_Out = COALESCE(NULLIF(@Time_Out, ''), Time_Out), Time_In = COALESCE(NULLIF(@Time_In, ''), Time_In) WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id";
-                return await con.ExecuteAsync(sql, model) > 0;
-            }
+            return DB.Execute("UPDATE " + table + " SET Time_Out = COALESCE(NULLIF(@Time_Out, ''), Time_Out), Time_In = COALESCE(NULLIF(@Time_In, ''), Time_In) WHERE Trans_Id = @Trans_Id AND Branch_Id = @Branch_Id", model);
         }
     }
 }

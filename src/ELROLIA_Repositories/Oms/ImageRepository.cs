@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Oms;
 
@@ -10,13 +9,10 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>
         /// Stores the image of the incidents of a CN at a branch and returns its new Image_Id.
         /// </summary>
-        public async Task<int> AddIncidentLogImage(ImageModel model)
+        public Task<int> AddIncidentLogImage(ImageModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<int>(@"INSERT INTO incident_images (CN_Number, Branch_Id, Image) VALUES (@CN_Number, @Branch_Id, @Image);
-                    SELECT LAST_INSERT_ID()", model);
-            }
+            return DB.First<int>(@"INSERT INTO incident_images (CN_Number, Branch_Id, Image) VALUES (@CN_Number, @Branch_Id, @Image);
+                SELECT LAST_INSERT_ID()", model);
         }
     }
 }

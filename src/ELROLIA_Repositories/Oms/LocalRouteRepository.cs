@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Dapper;
 using ELROLIA_Models.Oms;
@@ -18,11 +17,8 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<List<LocalRouteHeadModel>> GetLocalMasterRouteList(uint Station_Id, uint Hub_Id)
         {
-            using (var con = DB.Local())
-            {
-                var list = (await con.QueryAsync<LocalRouteHeadModel>(HEAD + "WHERE Station_Id = @Station_Id AND Hub_Id = @Hub_Id ORDER BY Route_Head_Code", new { Station_Id, Hub_Id })).ToList();
-                return list.Count > 0 ? list : null;
-            }
+            var list = await DB.List<LocalRouteHeadModel>(HEAD + "WHERE Station_Id = @Station_Id AND Hub_Id = @Hub_Id ORDER BY Route_Head_Code", new { Station_Id, Hub_Id });
+            return list.Count > 0 ? list : null;
         }
 
         public async Task<LocalRouteHeadModel> GetLocalMasterRouteByCode(int Route_Head_Code, uint Station_Id, uint Hub_Id)
@@ -57,13 +53,10 @@ namespace ELROLIA_Repositories.Oms
             const string sql = @"INSERT INTO local_route_head (Route_Head_Code, Route_Head_Name, Station_Id, Hub_Id)
                 SELECT COALESCE(MAX(Route_Head_Code), 0) + 1, @Route_Head_Name, @Station_Id, @Hub_Id FROM local_route_head WHERE Station_Id = @Station_Id AND Hub_Id = @Hub_Id;
                 SELECT Local_Route_Head_Id, Route_Head_Code FROM local_route_head WHERE Local_Route_Head_Id = LAST_INSERT_ID();";
-            using (var con = DB.Local())
-            {
-                var row = await con.QuerySingleAsync<LocalRouteHeadModel>(sql, model);
-                model.Local_Route_Head_Id = row.Local_Route_Head_Id;
-                model.Route_Head_Code = row.Route_Head_Code;
-                return row.Route_Head_Code;
-            }
+            var row = await DB.First<LocalRouteHeadModel>(sql, model);
+            model.Local_Route_Head_Id = row.Local_Route_Head_Id;
+            model.Route_Head_Code = row.Route_Head_Code;
+            return row.Route_Head_Code;
         }
 
         /// <summary>
@@ -75,12 +68,9 @@ namespace ELROLIA_Repositories.Oms
             const string sql = @"INSERT INTO local_route_details (Local_Route_Details_Code, Local_Route_Head_Id, Route_Details_Name, Branch_Id, Hub_Id)
                 SELECT COALESCE(MAX(Local_Route_Details_Code), 0) + 1, @Local_Route_Head_Id, @Route_Details_Name, @Branch_Id, @Hub_Id FROM local_route_details WHERE Hub_Id = @Hub_Id;
                 SELECT Local_Route_Details_Id, Local_Route_Details_Code FROM local_route_details WHERE Local_Route_Details_Id = LAST_INSERT_ID();";
-            using (var con = DB.Local())
-            {
-                var row = await con.QuerySingleAsync<LocalRouteDetailsModel>(sql, model);
-                model.Local_Route_Details_Id = row.Local_Route_Details_Id;
-                return row.Local_Route_Details_Code;
-            }
+            var row = await DB.First<LocalRouteDetailsModel>(sql, model);
+            model.Local_Route_Details_Id = row.Local_Route_Details_Id;
+            return row.Local_Route_Details_Code;
         }
 
         /// <summary>
@@ -102,11 +92,8 @@ namespace ELROLIA_Repositories.Oms
 
         public async Task<int> AddLeopardRouteAssign(LocalRouteAssignModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteAsync(@"INSERT INTO local_route_assign (Emp_No, Emp_Name, Is_Active, Local_Route_Head_Id, Local_Route_Details_Id, Branch_Id, Hub_Id)
-                    VALUES (@Emp_No, @Emp_Name, @Is_Active, @Local_Route_Head_Id, @Local_Route_Details_Id, @Branch_Id, @Hub_Id)", model);
-            }
+            return await DB.Execute(@"INSERT INTO local_route_assign (Emp_No, Emp_Name, Is_Active, Local_Route_Head_Id, Local_Route_Details_Id, Branch_Id, Hub_Id)
+                VALUES (@Emp_No, @Emp_Name, @Is_Active, @Local_Route_Head_Id, @Local_Route_Details_Id, @Branch_Id, @Hub_Id)", model) ? 1 : 0;
         }
 
         /// <summary>

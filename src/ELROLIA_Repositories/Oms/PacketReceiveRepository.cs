@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using Dapper;
@@ -41,14 +40,9 @@ namespace ELROLIA_Repositories.Oms
             }
         }
 
-        public async Task<bool> CheckCodRange(PacketReceiveModel model)
+        public Task<bool> CheckCodRange(PacketReceiveModel model)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<bool>(
-                    "SELECT EXISTS (SELECT 1 FROM cod_ranges WHERE CAST(SUBSTRING(@CN_Number, 3) AS UNSIGNED) BETWEEN Start_Range AND End_Range)",
-                    new { model.CN_Number });
-            }
+            return DB.Exists("SELECT COUNT(*) FROM cod_ranges WHERE CAST(SUBSTRING(@CN_Number, 3) AS UNSIGNED) BETWEEN Start_Range AND End_Range", new { model.CN_Number });
         }
 
         /// <summary>
@@ -71,31 +65,21 @@ namespace ELROLIA_Repositories.Oms
 
         private async Task<PacketReceiveModel> LastStatus(string cn, string cn_ref, uint branchId)
         {
-            using (var con = DB.Local())
-            {
-                var last = await con.QueryFirstOrDefaultAsync<PacketReceiveModel>(
-                    @"SELECT Item_No AS CN_Number, CN_Ref, Status, Branch_Id, Courier_Id, Cour_Code, Cour_Name FROM shipment_status
-                    WHERE Item_No = @cn AND (@cn_ref IS NULL OR CN_Ref IS NULL OR CN_Ref = @cn_ref) ORDER BY Status_Id DESC LIMIT 1",
-                    new { cn, cn_ref });
-                return last ?? await IssuedTo<PacketReceiveModel>(con, cn, branchId);
-            }
+            return await DB.First<PacketReceiveModel>(@"SELECT Item_No AS CN_Number, CN_Ref, Status, Branch_Id, Courier_Id, Cour_Code, Cour_Name FROM shipment_status
+                WHERE Item_No = @cn AND (@cn_ref IS NULL OR CN_Ref IS NULL OR CN_Ref = @cn_ref) ORDER BY Status_Id DESC LIMIT 1", new { cn, cn_ref })
+                ?? await DB.First<PacketReceiveModel>(IssuedTo, new { cn, branchId });
         }
 
         /// <summary>
-        /// The booklet range issued to a rider that holds the CN's digits, as status CB; null when
-        /// there is none. The booklet's origin is branchId, or when 0 the branch whose Barcode is
-        /// the CN's prefix.
+        /// The booklet range issued to a rider that holds the digits of the CN @cn, as status CB;
+        /// no row when there is none. The booklet's origin is @branchId, or when 0 the branch whose
+        /// Barcode is the CN's prefix.
         /// </summary>
-        internal static Task<T> IssuedTo<T>(IDbConnection con, string cn, uint branchId)
-        {
-            return con.QueryFirstOrDefaultAsync<T>(
-                @"SELECT @cn AS CN_Number, @cn AS Item_No, 'CB' AS Status, b.Courier_Id, b.Cour_Code, c.Cour_Name, b.Book_Type_Id, b.Origin_Id
-                FROM books_details b LEFT JOIN couriers c ON c.Cour_ID = b.Courier_Id
-                WHERE b.Courier_Id IS NOT NULL AND CAST(SUBSTRING(@cn, 3) AS UNSIGNED) BETWEEN b.Start_Range AND b.End_Range
-                    AND (b.Origin_Id = @branchId OR @branchId = 0 AND b.Origin_Id IN (SELECT Branch_Id FROM branches WHERE Barcode = LEFT(@cn, 2)))
-                ORDER BY b.Book_Id DESC LIMIT 1",
-                new { cn, branchId });
-        }
+        internal const string IssuedTo = @"SELECT @cn AS CN_Number, @cn AS Item_No, 'CB' AS Status, b.Courier_Id, b.Cour_Code, c.Cour_Name, b.Book_Type_Id, b.Origin_Id
+            FROM books_details b LEFT JOIN couriers c ON c.Cour_ID = b.Courier_Id
+            WHERE b.Courier_Id IS NOT NULL AND CAST(SUBSTRING(@cn, 3) AS UNSIGNED) BETWEEN b.Start_Range AND b.End_Range
+                AND (b.Origin_Id = @branchId OR @branchId = 0 AND b.Origin_Id IN (SELECT Branch_Id FROM branches WHERE Barcode = LEFT(@cn, 2)))
+            ORDER BY b.Book_Id DESC LIMIT 1";
 
         /// <summary>
         /// Writes the receive row and the CN's RC status row in one transaction; a repeat raises
@@ -156,18 +140,13 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<DaraResponseModel> WithoutPrefixLanterio(string ShortCn)
         {
-            using (var con = DB.Local())
-            {
-                var res = await con.QueryFirstOrDefaultAsync<DaraResponseModel>(
-                    @"SELECT CN_Number, Origin_Id, Destination_Id, Pcs, Weight, Cod_Amount FROM bookings
-                    WHERE SUBSTRING(CN_Number, 3) = @ShortCn ORDER BY Book_Date DESC, CN_Number LIMIT 1",
-                    new { ShortCn });
-                if (res == null)
-                    return new DaraResponseModel { Status = false, Message = "No booking found for CN " + ShortCn + "." };
-                res.Status = true;
-                res.Message = "ok";
-                return res;
-            }
+            var res = await DB.First<DaraResponseModel>(@"SELECT CN_Number, Origin_Id, Destination_Id, Pcs, Weight, Cod_Amount FROM bookings
+                WHERE SUBSTRING(CN_Number, 3) = @ShortCn ORDER BY Book_Date DESC, CN_Number LIMIT 1", new { ShortCn });
+            if (res == null)
+                return new DaraResponseModel { Status = false, Message = "No booking found for CN " + ShortCn + "." };
+            res.Status = true;
+            res.Message = "ok";
+            return res;
         }
 
         public async Task<List<PacketReceiveModel>> GetCourierReceiveByDate(PacketReceiveModel model)
@@ -232,12 +211,9 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>
         /// The rider the CN's booklet range is issued to (status CB); null when none.
         /// </summary>
-        public async Task<PacketReceiveModel> GetCourierByCn(string cn)
+        public Task<PacketReceiveModel> GetCourierByCn(string cn)
         {
-            using (var con = DB.Local())
-            {
-                return await IssuedTo<PacketReceiveModel>(con, cn, 0);
-            }
+            return DB.First<PacketReceiveModel>(IssuedTo, new { cn, branchId = 0 });
         }
     }
 }

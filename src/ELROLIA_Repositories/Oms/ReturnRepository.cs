@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Dapper;
 using ELROLIA_Generics;
@@ -14,13 +13,9 @@ namespace ELROLIA_Repositories.Oms
     /// </summary>
     public class ReturnRepository : IReturnRepository
     {
-        public async Task<bool> CheckMbagPrint(string Mbag, uint Branch_Id)
+        public Task<bool> CheckMbagPrint(string Mbag, uint Branch_Id)
         {
-            using (var con = DB.Local())
-            {
-                string sql = "SELECT EXISTS (SELECT 1 FROM return_to_origin WHERE Mbag = @Mbag AND Branch_Id = @Branch_Id AND Is_Printed = 1)";
-                return await con.ExecuteScalarAsync<bool>(sql, new { Mbag, Branch_Id });
-            }
+            return DB.Exists("SELECT COUNT(*) FROM return_to_origin WHERE Mbag = @Mbag AND Branch_Id = @Branch_Id AND Is_Printed = 1", new { Mbag, Branch_Id });
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
-using Dapper;
 using ELROLIA_Generics;
 using ELROLIA_Models.Oms;
 using ELROLIA_IRepositories.Oms;
@@ -15,11 +13,8 @@ namespace ELROLIA_Repositories.Oms
         /// </summary>
         public async Task<GenericResponse> GetItem(string ItemNo)
         {
-            using (var con = DB.Local())
-            {
-                var item = await con.QueryFirstOrDefaultAsync<VanLoadingModel>("SELECT " + VandLoadingRepository.Columns + ", User_Id FROM van_loading WHERE Item_No = @ItemNo ORDER BY Van_Loading_Id DESC LIMIT 1", new { ItemNo });
-                return VandLoadingRepository.Found(item != null, item, "Item not loaded");
-            }
+            var item = await DB.First<VanLoadingModel>("SELECT " + VandLoadingRepository.Columns + ", User_Id FROM van_loading WHERE Item_No = @ItemNo ORDER BY Van_Loading_Id DESC LIMIT 1", new { ItemNo });
+            return VandLoadingRepository.Found(item != null, item, "Item not loaded");
         }
 
         public Task<GenericResponse> GetBag(string BagNo, uint Branch_id)
@@ -59,12 +54,9 @@ namespace ELROLIA_Repositories.Oms
         /// <summary>
         /// True when the gatepass carries items loaded from another gatepass.
         /// </summary>
-        public async Task<bool> GatepassIsCombined(long Trans_Id, uint branch_id)
+        public Task<bool> GatepassIsCombined(long Trans_Id, uint branch_id)
         {
-            using (var con = DB.Local())
-            {
-                return await con.ExecuteScalarAsync<bool>("SELECT EXISTS (SELECT 1 FROM van_loading WHERE Trans_Id = @Trans_Id AND Branch_Id = @branch_id AND Trans_Id_From <> 0)", new { Trans_Id, branch_id });
-            }
+            return DB.Exists("SELECT COUNT(*) FROM van_loading WHERE Trans_Id = @Trans_Id AND Branch_Id = @branch_id AND Trans_Id_From <> 0", new { Trans_Id, branch_id });
         }
     }
 }
