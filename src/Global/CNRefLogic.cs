@@ -12,21 +12,18 @@ using System.Threading.Tasks;
 namespace QuataTor.Global
 {
     /// <summary>
-    /// One GenericResponse is reused for every call on an instance, so fields set by an earlier
-    /// call stay unless overwritten.
+    /// Each call builds its own GenericResponse.
     /// </summary>
     public class CNRefLogic : ICNRefLogic
     {
         private IPacketReceiveRepository _IPacketReceive;
         private ICNRefRepository repo;
-        private ELROLIA_Generics.GenericResponse gr = null;
 
 
         public CNRefLogic()
         {
             _IPacketReceive = new PacketReceiveRepository();
             repo = new CNRefRepository();
-            gr = new GenericResponse();
         }
 
         /// <summary>
@@ -35,6 +32,7 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> GetReferenceCN(CNRefModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 List<ELROLIA_Models.Oms.PacketReceiveModel> mod = new List<ELROLIA_Models.Oms.PacketReceiveModel>();
@@ -74,6 +72,7 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> SaveReferenceCN(List<CNRefModel> lst)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -94,11 +93,11 @@ namespace QuataTor.Global
         }
 
         /// <summary>
-        /// Message is not set here, so it keeps whatever an earlier call on this instance left;
-        /// exceptions go to the caller.
+        /// Message is not set here; exceptions go to the caller.
         /// </summary>
         public async Task<GenericResponse> GetReceivedRefCn(string Cn_Number, uint Branch_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetReceivedRefCn(Cn_Number, Branch_Id);
@@ -116,6 +115,7 @@ namespace QuataTor.Global
 
         public async Task<GenericResponse> DeleteReferenceCN(string Cn_Number, uint Branch_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 // An empty or null CN is rejected before the store is touched.
@@ -148,11 +148,11 @@ namespace QuataTor.Global
         }
 
         /// <summary>
-        /// Like GetReceivedRefCn, Message is left from any earlier call and errors propagate to the
-        /// caller.
+        /// Like GetReceivedRefCn, Message is not set and errors propagate to the caller.
         /// </summary>
         public async Task<GenericResponse> GetArrivedRefCn(string Cn_Number, uint Branch_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetArrivedRefCn(Cn_Number, Branch_Id);

@@ -12,18 +12,15 @@ using System.Threading.Tasks;
 namespace QuataTor.Global
 {
     /// <summary>
-    /// Pass-through for shared lookups; GetFinalStatus and GetRefCn reuse one response object
-    /// across calls on the same instance.
+    /// Pass-through for shared lookups; GetFinalStatus and GetRefCn build a response per call.
     /// </summary>
     public class CommonLogic : ICommonLogic
     {
         private ICommonRepository repo;
-        private GenericResponse genericObj;
 
         public CommonLogic()
         {
             repo = new CommonRepository();
-            genericObj = new GenericResponse();
         }
 
         public Task<string> Encrypt(string textToEncrypt)
@@ -56,6 +53,7 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> GetFinalStatus(string item_no, uint Branch_Id)
         {
+            GenericResponse genericObj = new GenericResponse();
             try
             {
                 var result = await repo.GetFinalStatus(item_no, Branch_Id);
@@ -121,13 +119,12 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> GetRefCn(string Cn_Number, uint Branch_Id)
         {
+            GenericResponse genericObj = new GenericResponse();
             try
             {
                 var result = await repo.GetRefCn(Cn_Number, Branch_Id);
                 if (result == null)
                 {
-                    // IsSuccessfullyExecuted and GenericObject are not reset on these paths and
-                    // may hold values from an earlier call.
                     genericObj.IsValid = false;
                     genericObj.Message = "Refence CNs not not found.";
                 }

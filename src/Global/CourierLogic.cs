@@ -11,18 +11,15 @@ using System.Threading.Tasks;
 namespace QuataTor.Global
 {
     /// <summary>
-    /// The shared response object keeps fields between calls, so a failed call after a success
-    /// still carries the old GenericObject and IsValid.
+    /// Courier rules; each call builds its own response.
     /// </summary>
     public class CourierLogic : ICourierLogic
     {
         private ICourierRepository repo;
-        private ELROLIA_Generics.GenericResponse gr;
 
         public CourierLogic()
         {
             repo = new CourierRepository();
-            gr = new ELROLIA_Generics.GenericResponse();
         }
 
         public async Task<List<CourierModel>> GetAllCouriers(uint branch_id)
@@ -35,11 +32,9 @@ namespace QuataTor.Global
             return await repo.GetAllGlobalCouriers();
         }
 
-        /// <summary>
-        /// The exception path leaves IsValid and GenericObject as they were before the call.
-        /// </summary>
         public async Task<ELROLIA_Generics.GenericResponse> AddCourier(CourierModel model)
         {
+            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 gr.GenericObject = await repo.AddCourier(model);
@@ -59,11 +54,11 @@ namespace QuataTor.Global
 
 
         /// <summary>
-        /// An existing code marks the response invalid but changes nothing else, so message and
-        /// success flag keep earlier values.
+        /// An existing code marks the response invalid and sets nothing else.
         /// </summary>
         public async Task<ELROLIA_Generics.GenericResponse> CheckCourierCodeExists(int Station_ID, string Cour_Code)
         {
+            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 bool IsExist = false;
@@ -93,6 +88,7 @@ namespace QuataTor.Global
 
         public async Task<ELROLIA_Generics.GenericResponse> DeleteCourierByID(int Cour_ID)
         {
+            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
 
             try
             {

@@ -35,8 +35,7 @@ namespace QuataTor.Global
         }
 
         /// <summary>
-        /// A new response is built per call, so no state leaks between calls, unlike the shared
-        /// objects elsewhere.
+        /// A new response is built per call, so no state leaks between calls.
         /// </summary>
         public async Task<ELROLIA_Generics.GenericResponse> GPSummaryReport(string Trans_Id)
         {

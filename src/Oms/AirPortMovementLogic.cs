@@ -15,15 +15,14 @@ namespace QuataTor.Oms
     public class AirPortMovementLogic:IAirPortMovementLogic
     {
         IAirPortMovementRepository repo;
-        GenericResponse gr;
         public AirPortMovementLogic()
         {
             repo = new AirPortMovementRepository();
-            gr = new GenericResponse();
         }
 
         public async Task<GenericResponse> Add(VanLoadingModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.Add(model);

@@ -16,15 +16,14 @@ namespace QuataTor.Oms
    public class ArrivalLogic : IArrivalLogic
     {
         IArrivalRepository repo;
-        GenericResponse gr;
 
         public ArrivalLogic()
         {
             repo = new ArrivalRepository();
-            gr = new GenericResponse();
         }
         public async Task<GenericResponse> AddMBagArrival(ArrivalModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.AddMBagArrival(model);
@@ -53,6 +52,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetArrivalByMBagNo(string bag_no, uint branch_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetArrivalByMBagNo(bag_no,branch_id);
@@ -100,6 +100,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetArrivalByPBagNo(string bag_no, uint branch_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetArrivalByPBagNo(bag_no, branch_id);

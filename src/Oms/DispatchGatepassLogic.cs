@@ -17,15 +17,9 @@ namespace QuataTor.Oms
     public class DispatchGatepassLogic : IDispatchGatepassLogic
     {
         private IDispatchGatepassRepository repo;
-        /// <summary>
-        /// One response object is reused across calls, so a later call overwrites the fields of a
-        /// response an earlier caller may still hold.
-        /// </summary>
-        private GenericResponse gr;
         public DispatchGatepassLogic()
         {
             repo = new DispatchGatepassRepository();
-            gr = new GenericResponse();
         }
         /// <summary>
         /// Returns the repository's double result as is; exceptions from the repository reach the
@@ -42,11 +36,11 @@ namespace QuataTor.Oms
         }
 
         /// <summary>
-        /// Wraps the repository list in the shared response; on failure GenericObject keeps
-        /// whatever an earlier call left in it.
+        /// Wraps the repository list in a new response; on failure GenericObject is null.
         /// </summary>
         public async Task<GenericResponse> GatepassList()
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GatepassList();
@@ -63,11 +57,11 @@ namespace QuataTor.Oms
             return gr;
         }
         /// <summary>
-        /// On failure only the status, type and message are reset, so GenericObject may still hold
-        /// a previous call's result.
+        /// On failure only the status, type and message are set.
         /// </summary>
         public async Task<GenericResponse> CloseGatePass(long trans_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.CloseGatePass(trans_id);

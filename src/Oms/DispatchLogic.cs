@@ -9,29 +9,24 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Dispatch rules; the add, direct add, dispatch check and delete calls report through the
-    /// shared response object, the others pass results through.
+    /// Dispatch rules; the add, direct add, dispatch check and delete calls report through a
+    /// GenericResponse, the others pass results through.
     /// </summary>
     public class DispatchLogic : IDispatchLogic
     {
         private IDispatchRepository repo;
-        /// <summary>
-        /// Shared across calls, so concurrent or interleaved calls on one instance overwrite each
-        /// other's status and message.
-        /// </summary>
-        GenericResponse gr;
         public DispatchLogic()
         {
             repo = new DispatchRepository();
-            gr = new GenericResponse();
         }
 
         /// <summary>
-        /// Copies every field of the repository's response into the shared one, so the repository's
+        /// Copies every field of the repository's response into its own, so the repository's
         /// own success flag and message are what the caller sees.
         /// </summary>
         public async Task<GenericResponse> AddDispatch(DispatchModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 GenericResponse mod = await repo.AddDispatch(model);
@@ -101,11 +96,12 @@ namespace QuataTor.Oms
         }
 
         /// <summary>
-        /// On success the repository's own response object is returned rather than the shared one;
-        /// only failures go through the shared response.
+        /// On success the repository's own response object is returned; only failures build one
+        /// here.
         /// </summary>
         public async Task<GenericResponse> IsDispatched(string itemno, string current_status)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 GenericResponse res = await repo.IsDispatched(itemno,current_status);
@@ -140,6 +136,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> AddDirectDispatch(DispatchModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 GenericResponse mod = await repo.AddDirectDispatch(model);
@@ -162,12 +159,9 @@ namespace QuataTor.Oms
             return repo.VanLoadingReport(DateFrom, DateTo, BranchId);
         }
 
-        /// <summary>
-        /// TypeOfMessage is not set on the success or false path, so it keeps the value from the
-        /// previous call on this instance.
-        /// </summary>
         public async Task<GenericResponse> DeleteBag(string Bag_No, string Bag_Type, uint BranchId, uint User_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 bool res = await repo.DeleteBag(Bag_No, Bag_Type, BranchId, User_Id);

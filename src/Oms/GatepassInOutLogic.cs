@@ -9,21 +9,15 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Gate pass in/out rules; most calls wrap repository results in the shared response and clear
+    /// Gate pass in/out rules; most calls wrap repository results in a new response and clear
     /// GenericObject on failure.
     /// </summary>
     public class GatepassInOutLogic : IGatepassInOutLogic
     {
         private IGatepassInOutRepository repo;
-        /// <summary>
-        /// Reused by every method of this instance, so a returned response is changed by the next
-        /// call.
-        /// </summary>
-        GenericResponse gr;
         public GatepassInOutLogic()
         {
             repo = new GatepassInOutRepository();
-            gr = new GenericResponse();
         }
         /// <summary>
         /// Rethrows with throw ex, so the stack trace starts here and the repository frames are
@@ -46,6 +40,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> UpdateTimeInOut(GatepassInOutModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.UpdateTimeInOut(model);
@@ -68,6 +63,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetGatepassById(long trans_id, uint branch_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GetGatepassById(trans_id, branch_id);
@@ -91,6 +87,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GPInOutReport(string DateFrom, string DateTo, uint BranchId)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GPInOutReport(DateFrom,DateTo,BranchId);
@@ -112,6 +109,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GPInOutOnlineReport(string DateFrom, string DateTo, uint BranchId)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GPInOutOnlineReport(DateFrom, DateTo, BranchId);
@@ -135,6 +133,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetNocrByTransId(long trans_id, uint branch)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GetNocrByTransId(trans_id,branch);
@@ -154,6 +153,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetRouteStationByTransId(long trans_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GetRouteStationByTransId(trans_id);
@@ -176,6 +176,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> UpdateNOCRTimeInOut(GatepassInOutModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.UpdateNOCRTimeInOut(model);
@@ -198,6 +199,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetMobileInOutByTransId(long trans_id, uint branch)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GetMobileInOutByTransId(trans_id, branch);

@@ -10,23 +10,18 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Incident rules; most calls report through one response object shared by this instance.
+    /// Incident rules; most calls report through a response built per call.
     /// </summary>
     public class IncidentLogic : IIncidentLogic
     {
         private IIncidentRepository repo;
-        GenericResponse gr;
         public IncidentLogic()
         {
             repo = new IncidentRepository();
-            gr = new GenericResponse();
         }
-        /// <summary>
-        /// GenericObject is not cleared on failure, so a previous lookup's data can remain beside
-        /// the error status.
-        /// </summary>
         public async Task<GenericResponse> GetByCN(string CN)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
 
@@ -46,10 +41,11 @@ namespace QuataTor.Oms
 
         /// <summary>
         /// A false result from the repository becomes a failure with a fixed message; TypeOfMessage
-        /// is never set, so it keeps its last value.
+        /// is never set.
         /// </summary>
         public async Task<GenericResponse> Add(IncidentModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 bool res = await repo.Add(model);
@@ -75,11 +71,12 @@ namespace QuataTor.Oms
         }
 
         /// <summary>
-        /// Same pattern as Add: false from the repository means failure, and TypeOfMessage is left
-        /// unchanged.
+        /// Same pattern as Add: false from the repository means failure, and TypeOfMessage is not
+        /// set.
         /// </summary>
         public async Task<GenericResponse> Delete(string cn, int branch_id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 bool res = await repo.Delete(cn, branch_id);
@@ -118,6 +115,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> IncidentReport(long TransId, string IncidentType, string DateFrom, string DateTo, string Zone, string City, string Hub)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.IncidentReport(TransId, IncidentType, DateFrom, DateTo, Zone, City, Hub);

@@ -14,21 +14,14 @@ namespace QuataTor.Oms
 {
     /// <summary>
     /// Business rules for local routes, their areas and rider assignments, over
-    /// ILocalRouteRepository. Most methods wrap the result in the shared GenericResponse field.
+    /// ILocalRouteRepository. Most methods wrap the result in a new GenericResponse.
     /// </summary>
     public class LocalRouteLogic : ILocalRouteLogic
     {
         ILocalRouteRepository repo;
-        /// <summary>
-        /// One GenericResponse per instance, reused by every method, so a later call overwrites the
-        /// fields of the object an earlier call returned. Fields a method does not set, such as
-        /// TypeOfMessage or IsValid, keep whatever the previous call left there.
-        /// </summary>
-        GenericResponse gr;
         public LocalRouteLogic()
         {
             repo = new LocalRouteRepository();
-            gr = new GenericResponse();
         }
         /// <summary>
         /// Lookup lists are passed through without wrapping, so repository exceptions reach the
@@ -53,6 +46,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetLocalMasterRouteList(uint Station_Id,uint Hub_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetLocalMasterRouteList(Station_Id,Hub_Id);
@@ -84,6 +78,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetLocalMasterRouteByCode(int Route_Head_Code, uint Station_Id, uint Hub_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetLocalMasterRouteByCode(Route_Head_Code,Station_Id,Hub_Id);
@@ -114,6 +109,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetLocalMasterRouteByName(string Route_Head_Name, uint Station_Id, uint Hub_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetLocalMasterRouteByName(Route_Head_Name,Station_Id,Hub_Id);
@@ -147,6 +143,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetLocalDetailsRouteByName(LocalRouteDetailsModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetLocalDetailsRouteByName(model);
@@ -181,6 +178,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetLocalDetailsRouteById(int LocalRouteHead_Id, int LocaRouteDetailsId,uint Branch_Id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetLocalDetailsRouteById(LocalRouteHead_Id, LocaRouteDetailsId,Branch_Id);
@@ -209,6 +207,7 @@ namespace QuataTor.Oms
         }
         public async Task<GenericResponse> AddLocalRouteHead(LocalRouteHeadModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.AddLocalRouteHead(model);
@@ -241,6 +240,7 @@ namespace QuataTor.Oms
         }
         public async Task<GenericResponse> AddLocalRouteDetails(LocalRouteDetailsModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.AddLocalRouteDetails(model);
@@ -276,6 +276,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> AddLocalRouteAreas(List<LocalAreaModel> model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.AddLocalRouteAreas(model);
@@ -309,6 +310,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> AddLeopardRouteAssign(LocalRouteAssignModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 if(model.Emp_No == 0)
@@ -362,6 +364,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> UpdateLeopardAssignedRoute(LocalRouteAssignModel model)
         {
+            GenericResponse gr = new GenericResponse();
             if (model.Is_Active)
             {
                 List<LocalRouteAssignModel> lst = await repo.CheckRouteAlreadyAssigned(model.Local_Route_Head_Id, model.Local_Route_Details_Id, model.Branch_Id, model.Hub_Id);
@@ -410,6 +413,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> CheckRouteAlreadyAssigned(int Head_Id, int Details_Id, int Branch_Id, int Hub_Id,uint Emp_No)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 List<LocalRouteAssignModel> lst = await repo.CheckRouteAlreadyAssigned(Head_Id, Details_Id, Branch_Id, Hub_Id);
@@ -475,6 +479,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> ChangeMasterRouteStatus(LocalRouteAssignModel model)
         {
+            GenericResponse gr = new GenericResponse();
             var res = await repo.ChangeMasterRouteStatus(model);
             
             if (res)
@@ -495,6 +500,7 @@ namespace QuataTor.Oms
         }
         public async Task<GenericResponse> ChangeChildRouteStatus(LocalRouteAssignModel model)
         {
+            GenericResponse gr = new GenericResponse();
             var res = await repo.ChangeChildRouteStatus(model);
                 
             if (res)
@@ -520,6 +526,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetAreasByChildRoute(LocalRouteDetailsModel model)
         {
+            GenericResponse gr = new GenericResponse();
             var res = await repo.GetAreasByChildRoute(model);
             try
             {

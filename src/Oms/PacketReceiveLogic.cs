@@ -12,30 +12,23 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Business rules around packet receiving; one GenericResponse is created per instance and
-    /// every method mutates and returns that same object, so fields set by an earlier call stay set
-    /// unless overwritten.
+    /// Business rules around packet receiving; each method builds and returns its own
+    /// GenericResponse.
     /// </summary>
     public class PacketReceiveLogic : IPacketReceiveLogic
     {
-        // Repository and generic response
+        // Repository
         IPacketReceiveRepository repo;
-        /// <summary>
-        /// Shared across calls: a later failure path that does not set IsValid or TypeOfMessage
-        /// keeps whatever an earlier call left there.
-        /// </summary>
-        GenericResponse gr;
 
         //default constructor
         public PacketReceiveLogic()
         {
             //instantiate our repository
             repo = new PacketReceiveRepository();
-            //instantiate generic response
-            gr = new GenericResponse();
         }
         public async Task<GenericResponse> AddVolumeWeight(List<WeightDimentionModel> model,uint branch_id)
         {
+            GenericResponse gr = new GenericResponse();
             // Any exception from the repository becomes a response with IsSuccessfullyExecuted
             // false and the exception text as the message.
             try
@@ -58,10 +51,7 @@ namespace QuataTor.Oms
                 {
                     //manage our generic response
                     gr.GenericObject = null;
-                    // A false result from the repository still reports IsSuccessfullyExecuted
-                    // true; callers tell failure apart only by the null GenericObject and the
-                    // message.
-                    gr.IsSuccessfullyExecuted = true;
+                    gr.IsSuccessfullyExecuted = false;
                     gr.Message = "Failed to add vol weight.";
 
                 }
@@ -83,6 +73,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> AddCourierReceive(PacketReceiveModel model)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -197,6 +188,7 @@ namespace QuataTor.Oms
                 {
                     gr.GenericObject = model;
                     gr.IsSuccessfullyExecuted = true;
+                    gr.IsValid = true;
                     gr.Message = "Record saved successfully.";
                     gr.TypeOfMessage = GenericEnums.MessageType.Success;
                 }
@@ -210,8 +202,6 @@ namespace QuataTor.Oms
             }
             catch (Exception ex)
             {
-                // GenericObject is not cleared here, so it can still hold a model from an earlier
-                // call on this instance.
                 gr.IsSuccessfullyExecuted = false;
                 gr.TypeOfMessage = GenericEnums.MessageType.Error;
                 gr.Message = ex.Message;
@@ -223,6 +213,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetLastStatus(string cn, uint Branch_Id)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -272,6 +263,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetLastStatus(string cn, string cn_ref)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -291,6 +283,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetEshipByCN(string cn)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 gr.GenericObject = await repo.GetEshipByCN(cn);
@@ -313,6 +306,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetPendingRcPrint(PacketReceiveModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 if(string.IsNullOrEmpty(model.Cour_Code) && string.IsNullOrEmpty(model.Van_No) )
@@ -363,6 +357,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetEshipBookingByCourier(PacketReceiveModel model, bool is_Online)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 if (string.IsNullOrEmpty(model.Cour_Code) && string.IsNullOrEmpty(model.Van_No)) 
@@ -405,6 +400,7 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> GetRetailBookingByCourier(PacketReceiveModel model, bool isOnline)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 if (string.IsNullOrEmpty(model.Cour_Code) && string.IsNullOrEmpty(model.Van_No))

@@ -10,20 +10,19 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Return-to-origin bags; one GenericResponse per instance is reused by every call.
+    /// Return-to-origin bags; each call builds its own GenericResponse.
     /// </summary>
     public class ReturnLogic : IReturnLogic
     {
         IReturnRepository repo;
-        GenericResponse gr;
         public ReturnLogic()
         {
             repo = new ReturnRepository();
-            gr = new GenericResponse();
         }
 
         public async Task<GenericResponse> AddReturnToOrigin(DispatchModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 // Items can be added only while the master bag has not been printed; a printed bag
@@ -33,6 +32,7 @@ namespace QuataTor.Oms
                     var res = await repo.AddReturnToOrigin(model);
                     gr.GenericObject = res ? model : null;
                     gr.IsSuccessfullyExecuted = res;
+                    gr.IsValid = true;
                     gr.Message = res == true ? "ok" : "failed";
                 }
                 else
@@ -57,6 +57,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetByItemNo(string ItemNo)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetByItemNo(ItemNo);
@@ -76,6 +77,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> GetReturnByBagNo(string bagno)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetReturnByBagNo(bagno);

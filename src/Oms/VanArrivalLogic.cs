@@ -12,12 +12,11 @@ using System.Threading.Tasks;
 namespace QuataTor.Oms
 {
     /// <summary>
-    /// Records items arriving by van; the shared response is reused across calls on one instance.
+    /// Records items arriving by van; each call builds its own response.
     /// </summary>
     public class VanArrivalLogic : IVanArrivalLogic
     {
         IVanArrivalRepository repo;
-        GenericResponse gr = new GenericResponse();
 
         //default constructor
         public VanArrivalLogic()
@@ -38,6 +37,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> AddVanArrival(DispatchModel mod)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -84,8 +84,9 @@ namespace QuataTor.Oms
                 var res = await repo.AddVanArrival(mod);
                 gr.GenericObject = mod;
                 gr.IsSuccessfullyExecuted = res;
+                gr.IsValid = true;
                 gr.Message = res == true ? "ok" : "fail";
-                gr.TypeOfMessage = GenericEnums.MessageType.Success;
+                gr.TypeOfMessage = res == true ? GenericEnums.MessageType.Success : GenericEnums.MessageType.Error;
             }
             catch (Exception ex)
             {

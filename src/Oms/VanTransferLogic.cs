@@ -16,11 +16,9 @@ namespace QuataTor.Oms
     public class VanTransferLogic : IVanTransferLogic
     {
         IVanTransferRepository repo;
-        GenericResponse gr;
         public VanTransferLogic()
         {
             repo = new VanTransferRepository();
-            gr = new GenericResponse();
         }
 
         public Task<List<VanLoadingModel>> GetByTransId(double Trans_Id, int Branch_Id)
@@ -35,6 +33,7 @@ namespace QuataTor.Oms
 
         public async Task<GenericResponse> SaveVanTransfer(VanTransferViewModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.SaveVanTransfer(model);

@@ -13,25 +13,18 @@ namespace QuataTor.User
         /// Created here rather than injected, so this class always uses RoleRepository.
         /// </summary>
         private IRoleRepository repo;
-        /// <summary>
-        /// A single response object is shared by every call on this instance. Each method sets only
-        /// some of its fields, so values from an earlier call, such as Message or TypeOfMessage,
-        /// remain on later replies.
-        /// </summary>
-        private GenericResponse gr;
         public RoleLogic()
         {
             repo = new RoleRepository();
-            gr = new GenericResponse();
         }
 
         public async System.Threading.Tasks.Task<GenericResponse> GetAll()
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetAll();
-                // On success only IsSuccessfullyExecuted and GenericObject are set. TypeOfMessage
-                // is never set to OK here.
+                // On success only IsSuccessfullyExecuted and GenericObject are set.
                 gr.IsSuccessfullyExecuted = true;
                 gr.GenericObject = res;
             }
@@ -47,6 +40,7 @@ namespace QuataTor.User
 
         public async System.Threading.Tasks.Task<GenericResponse> GetById(int id)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetById(id);
@@ -69,6 +63,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> Update(RoleRightModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.Update(model);

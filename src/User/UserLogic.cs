@@ -21,12 +21,6 @@ namespace QuataTor.User
         private IUserRepository repo;
         private IRoleRepository repoRole;
         private IBranchRepository RepoBranch;
-        /// <summary>
-        /// A single response object is shared by all calls on this instance. Fields set by one
-        /// call, for example IsValid = false or GenericObject, stay in place for later calls that
-        /// don't overwrite them.
-        /// </summary>
-        private GenericResponse gr;
         
 
         public UserLogic()
@@ -34,7 +28,6 @@ namespace QuataTor.User
             repo = new UserRepository();
             repoRole = new RoleRepository();
             RepoBranch = new BranchRepository();
-            gr = new GenericResponse();
         }
 
         /// <summary>
@@ -45,6 +38,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> AddUser(UserModel model)
         {
+            GenericResponse gr = new GenericResponse();
 
             try
             {
@@ -186,7 +180,7 @@ namespace QuataTor.User
                 model.Activation_Code = "";
                 bool res = await repo.AddUser(model);
                 gr.IsSuccessfullyExecuted = res;
-                // On the success path TypeOfMessage is never set.
+                gr.IsValid = true;
                 gr.Message = res == true ? "success" : "fail";
             }
             catch (Exception ex)
@@ -201,6 +195,7 @@ namespace QuataTor.User
 
         public async System.Threading.Tasks.Task<GenericResponse> GetByUserId(int userid)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetByUserId(userid);
@@ -223,6 +218,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> ChangePassword(UserModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 if (string.IsNullOrEmpty(model.User_Password))
@@ -279,6 +275,7 @@ namespace QuataTor.User
 
         public async System.Threading.Tasks.Task<GenericResponse> GetAllUsers()
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var res = await repo.GetAllUsers();
@@ -303,6 +300,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> GetUserAssignedCities(int userid)
         {
+            GenericResponse gr = new GenericResponse();
             UserBranchViewModel vm = new UserBranchViewModel();
             try
             {
@@ -351,6 +349,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> UpdateUser(UserModel model)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 model.Is_Online = model.User_Type == "O" ? true : false;
@@ -455,6 +454,7 @@ namespace QuataTor.User
         /// </summary>
         public async System.Threading.Tasks.Task<GenericResponse> GetUserRoleCities(int userid)
         {
+            GenericResponse gr = new GenericResponse();
             try
             {
                 UserViewModel uvm = new UserViewModel();

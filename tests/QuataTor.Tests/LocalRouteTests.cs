@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ELROLIA_Generics;
 using ELROLIA_Models.Oms;
 using QuataTor.Oms;
 using Xunit;
@@ -71,9 +72,11 @@ namespace QuataTor.Tests
             Assert.Equal("Child Route Already Exist", (await logic.GetLocalDetailsRouteByName(d)).Message);
             Assert.Equal("Child Route Already Exist", (await logic.GetLocalDetailsRouteById(d.Local_Route_Head_Id, d.Local_Route_Details_Id, 1)).Message);
             Assert.Equal(2, ((LocalRouteDetailsModel)(await logic.AddLocalRouteDetails(Details(d.Local_Route_Head_Id, "N2"))).GenericObject).Local_Route_Details_Code);
-            Assert.False((await logic.AddLocalRouteAreas(new List<LocalAreaModel> { Area(d, "Block A"), Area(d, null) })).IsSuccessfullyExecuted);
+            var failed = await logic.AddLocalRouteAreas(new List<LocalAreaModel> { Area(d, "Block A"), Area(d, null) });
             var areas = new List<LocalAreaModel> { Area(d, "Block A"), Area(d, "Block B") };
-            Assert.Equal("success", (await logic.AddLocalRouteAreas(areas)).Message);
+            var added = await logic.AddLocalRouteAreas(areas);
+            Assert.Equal(("success", GenericEnums.MessageType.OK), (added.Message, added.TypeOfMessage));
+            Assert.False(failed.IsSuccessfullyExecuted);
             Assert.Equal(new[] { "Block A", "Block B" }, ((List<LocalAreaModel>)(await logic.GetAreasByChildRoute(d)).GenericObject).Select(a => a.Area_Name));
             Assert.True((await logic.ChangeChildRouteStatus(new LocalRouteAssignModel { Local_Route_Details_Id = d.Local_Route_Details_Id })).IsValid);
             Assert.Equal(new[] { false, true }, (await logic.GetLocalDetailsRouteByHead(d.Local_Route_Head_Id, 1, 2)).Select(c => c.Is_Active));

@@ -36,6 +36,9 @@ namespace QuataTor.Tests
             Assert.Equal("failed", (await l.AddReturnToOrigin(m)).Message);
             Db.Local("INSERT INTO return_to_origin (Mbag, Item_No, Branch_Id, Is_Printed) VALUES ('LHM9', 'X', 2, 1)");
             Assert.Equal("Bag is already closed", (await l.AddReturnToOrigin(m)).Message);
+            m.Item_No = "KH123456789";
+            m.Mbag = "LHM8";
+            Assert.True((await l.AddReturnToOrigin(m)).IsValid);
         }
     }
 }

@@ -57,7 +57,10 @@ namespace QuataTor.Tests
         public async Task Roles_UpdateMenuRights_ThenMenusOfRoleInApp()
         {
             var logic = new RoleLogic();
-            Assert.Equal(3, ((List<RoleModel>)(await logic.GetAll()).GenericObject).Count);
+            Assert.False((await logic.Update(new RoleRightModel { Role_Id = 2, List_Of_Menu_Id = new List<int> { 1, 1 } })).IsSuccessfullyExecuted);
+            var all = await logic.GetAll();
+            Assert.Equal((ELROLIA_Generics.GenericEnums.MessageType.OK, null), (all.TypeOfMessage, all.Message));
+            Assert.Equal(3, ((List<RoleModel>)all.GenericObject).Count);
             Assert.Equal("Debriefing", ((RoleModel)(await logic.GetById(3)).GenericObject).App_Name);
             Assert.True((await logic.Update(new RoleRightModel { Role_Id = 1, List_Of_Menu_Id = new List<int> { 1, 2, 3 } })).IsSuccessfullyExecuted);
             Assert.Equal(new[] { "Receive", "Bagging" }, (await logic.GetMenusRoleId(1, "1")).Select(m => m.Menu_Name));
@@ -88,7 +91,8 @@ namespace QuataTor.Tests
             noRole.List_Of_Role_Id.Clear();
             Assert.Equal("Please select user role.", (await logic.AddUser(noRole)).Message);
 
-            Assert.Equal("success", (await logic.AddUser(NewUser())).Message);
+            var added = await logic.AddUser(NewUser());
+            Assert.Equal(("success", true), (added.Message, added.IsValid));
             Assert.True(await logic.IsUserExist("omar") && await logic.IsEmpNoExist("600") && await logic.IsEmailExist("o@x.com"));
             Assert.False(await logic.IsUserExist("nobody"));
             var users = (List<UserModel>)(await logic.GetAllUsers()).GenericObject;

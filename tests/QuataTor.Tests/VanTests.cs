@@ -118,7 +118,7 @@ namespace QuataTor.Tests
             var logic = new VanArrivalLogic();
             Assert.Equal("Origin City (XX) not found", (await logic.AddVanArrival(new DispatchModel { Item_No = "XX1000000001" })).Message);
             Assert.Equal("Invalid Item Number", (await logic.AddVanArrival(new DispatchModel { Item_No = "LH1" })).Message);
-            await logic.AddVanArrival(new DispatchModel { Item_No = "LH1000000001", Branch_Id = 2 });
+            Assert.True((await logic.AddVanArrival(new DispatchModel { Item_No = "LH1000000001", Branch_Id = 2 })).IsValid);
             Assert.Equal("duplicate arrival", (await logic.AddVanArrival(new DispatchModel { Item_No = "LH1000000001", Branch_Id = 2 })).Message);
         }
     }
