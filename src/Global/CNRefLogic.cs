@@ -35,7 +35,6 @@ namespace QuataTor.Global
             GenericResponse gr = new GenericResponse();
             try
             {
-                List<ELROLIA_Models.Oms.PacketReceiveModel> mod = new List<ELROLIA_Models.Oms.PacketReceiveModel>();
                 List<CNRefModel> res = await repo.GetReferenceCN(model);
 
                 if (res != null)

@@ -61,8 +61,7 @@ namespace QuataTor.Global
             ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
-                bool IsExist = false;
-                IsExist = await repo.CheckCourierCodeExists(Station_ID, Cour_Code);
+                bool IsExist = await repo.CheckCourierCodeExists(Station_ID, Cour_Code);
                 if (IsExist)
                 {
                     gr.IsValid = false;

@@ -58,12 +58,10 @@ namespace QuataTor.Global
         }
 
         /// <summary>
-        /// The local response object is unused; throw ex resets the stack trace, hiding where the
-        /// store failed.
+        /// Rethrowing with throw ex resets the stack trace, hiding where the store failed.
         /// </summary>
         public async Task<List<VanLoadingModel>> AirportMovementReport(string Trans_Id, uint Branch_Id, bool isLocal)
         {
-            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 return await repo.AirportMovementReport(Trans_Id, Branch_Id, isLocal);
@@ -81,7 +79,6 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<List<AirportSummaryModel>> AirportSummary(string DateFrom, uint Branch_Id, int Route_Id, bool isLocal)
         {
-            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 return await repo.AirportSummary(DateFrom, Branch_Id, Route_Id, isLocal);
@@ -98,7 +95,6 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<List<AirportArrivalBalance>> AirportArrivalBalance(string Trans_Id, string Status, uint Branch_Id, bool isLocal)
         {
-            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 return await repo.AirportArrivalBalance(Trans_Id, Status, Branch_Id, isLocal);
@@ -112,7 +108,6 @@ namespace QuataTor.Global
 
         public async Task<List<AirportArrivalBalance>> AirportForwardBalance(string Trans_Id, uint Branch_Id, bool isLocal)
         {
-            ELROLIA_Generics.GenericResponse gr = new ELROLIA_Generics.GenericResponse();
             try
             {
                 return await repo.AirportForwardBalance(Trans_Id, Branch_Id, isLocal);

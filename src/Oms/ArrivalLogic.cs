@@ -81,15 +81,7 @@ namespace QuataTor.Oms
         {
             try
             {
-                var res =await repo.AddPBagArrival(model);
-                if(res == true)
-                {
-                    return true;
-                }
-                else
-                {
-                    return false;
-                }
+                return await repo.AddPBagArrival(model);
             }
             catch(Exception ex)
             {

@@ -104,8 +104,7 @@ namespace QuataTor.Oms
             GenericResponse gr = new GenericResponse();
             try
             {
-                GenericResponse res = await repo.IsDispatched(itemno,current_status);
-                return res;
+                return await repo.IsDispatched(itemno,current_status);
             }
             catch(System.Exception ex)
             {

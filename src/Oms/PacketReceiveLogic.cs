@@ -97,7 +97,7 @@ namespace QuataTor.Oms
                 // With no CN_Ref the last status is found by CN and branch; otherwise by CN and
                 // reference.
                 if (string.IsNullOrEmpty(model.CN_Ref))
-                    result = await repo.GetLastStatus(model.CN_Number, (uint)(model.Branch_Id));
+                    result = await repo.GetLastStatus(model.CN_Number, (uint)model.Branch_Id);
                 else
                     result = await repo.GetLastStatus(model.CN_Number, model.CN_Ref);
 
@@ -105,7 +105,7 @@ namespace QuataTor.Oms
                 // Default pattern is 2 letters plus 9 digits; a CN of exactly CN_LENGTH instead
                 // needs 2 letters plus SHORT_CN_LENGTH digits.
                 if (model.CN_Number.Length == GConst.CN_LENGTH)
-                    rcn = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{" + (GConst.SHORT_CN_LENGTH) + "}$");
+                    rcn = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{" + GConst.SHORT_CN_LENGTH + "}$");
 
                 // Checked before format, so an unissued CN reports "not issued" even when its
                 // format is also wrong.

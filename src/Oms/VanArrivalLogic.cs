@@ -75,7 +75,6 @@ namespace QuataTor.Oms
                 mod.Dispatch_Date = DateTime.Now.ToString("yyyy-MM-dd");
                 mod.Dispatch_Time = DateTime.Now.ToString("HH:mm:ss");
                 mod.Pcs = (mod.Item_No.ToUpper().Substring(2, 1) == "M" || mod.Item_No.ToUpper().Substring(2, 1) == "P") ? 1 : mod.Pcs;
-                mod.Weight = Convert.ToDecimal(mod.Weight);
                 mod.Mbag_Weight = mod.Item_Type == "1" ? Convert.ToDouble(mod.Weight) : 0.0;
                 mod.Vol_Weight = 0;
                 mod.Special_Instruction = (mod.Special_Instruction_List == null) ? "" : string.Join(",", mod.Special_Instruction_List);
@@ -94,7 +93,7 @@ namespace QuataTor.Oms
                 gr.IsSuccessfullyExecuted = false;
                 gr.TypeOfMessage = GenericEnums.MessageType.Error;
                 // Any exception text containing "Duplicate" is shown as "duplicate arrival".
-                gr.Message = (ex.Message.Contains("Duplicate")) ? "duplicate arrival" : ex.Message;
+                gr.Message = ex.Message.Contains("Duplicate") ? "duplicate arrival" : ex.Message;
             }
             return gr;
         }

@@ -89,7 +89,6 @@ namespace QuataTor.User
                         model.User_Password.ToLower() == "oms12345" || model.User_Password.ToLower() == "abc12345" ||
                         model.User_Password.ToLower() == "xyz12345")
                 {
-                    Tuple<string, string> rs1 = new Tuple<string, string>("gen_pass", "");
                     gr.IsValid = false;
 
                     gr.Message = "Generic passwords are not allowed. Please use different password.";
@@ -101,7 +100,6 @@ namespace QuataTor.User
                 bool valid = model.User_Password.Any(char.IsLetter) && model.User_Password.Any(char.IsDigit);
                 if (valid == false)
                 {
-                    Tuple<string, string> rs1 = new Tuple<string, string>("invalid_pass", "");
                     gr.IsValid = false;
 
                     gr.Message = "Password required alpha numeric value e.g Xyz12345";
@@ -115,7 +113,7 @@ namespace QuataTor.User
                     gr.Message = "User employee number is required.";
                     return gr;
                 }
-                bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no.ToString());
+                bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no);
                 if (exist2 == true)
                 {
                     gr.IsValid = false;
@@ -240,7 +238,6 @@ namespace QuataTor.User
                         model.User_Password.ToLower() == "oms12345" || model.User_Password.ToLower() == "abc12345" ||
                         model.User_Password.ToLower() == "xyz12345")
                 {
-                    Tuple<string, string> rs1 = new Tuple<string, string>("gen_pass", "");
                     gr.IsValid = false;
                     gr.IsSuccessfullyExecuted = false;
                     gr.Message = "Generic passwords are not allowed. Please use different password.";
@@ -249,7 +246,6 @@ namespace QuataTor.User
                 bool valid = model.User_Password.Any(char.IsLetter) && model.User_Password.Any(char.IsDigit);
                 if (valid == false)
                 {
-                    Tuple<string, string> rs1 = new Tuple<string, string>("invalid_pass", "");
                     gr.IsValid = false;
                     gr.IsSuccessfullyExecuted = false;
                     gr.Message = "Password required alpha numeric value e.g Xyz12345";
@@ -308,8 +304,7 @@ namespace QuataTor.User
                 if (mod != null)
                 {
                     vm.Users = mod;
-                    var cts = await repo.GetUserAssignedCities(userid);
-                    vm.AssignedCities = cts;
+                    vm.AssignedCities = await repo.GetUserAssignedCities(userid);
                 }
                 gr.IsSuccessfullyExecuted = true;
                 gr.GenericObject = vm;
@@ -327,20 +322,17 @@ namespace QuataTor.User
 
         public async System.Threading.Tasks.Task<bool> IsUserExist(string username)
         {
-            bool res = await repo.IsUserExist(username);
-            return res;
+            return await repo.IsUserExist(username);
         }
 
         public async System.Threading.Tasks.Task<bool> IsEmpNoExist(string Emp_No)
         {
-            bool res = await repo.IsEmpNoExist(Emp_No);
-            return res;
+            return await repo.IsEmpNoExist(Emp_No);
         }
 
         public async System.Threading.Tasks.Task<bool> IsEmailExist(string email)
         {
-            bool res = await repo.IsEmailExist(email);
-            return res;
+            return await repo.IsEmailExist(email);
         }
 
         /// <summary>
@@ -352,7 +344,7 @@ namespace QuataTor.User
             GenericResponse gr = new GenericResponse();
             try
             {
-                model.Is_Online = model.User_Type == "O" ? true : false;
+                model.Is_Online = model.User_Type == "O";
                 if (string.IsNullOrEmpty(model.User_Employee_no) || model.User_Employee_no=="0")
                 {
                     gr.IsValid = false;
@@ -365,7 +357,7 @@ namespace QuataTor.User
                 // duplicate.
                 if (model.Skip_Emp_Validation == false)
                 {
-                    bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no.ToString());
+                    bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no);
                     if (exist2 == true)
                     {
                         gr.IsValid = false;
@@ -462,10 +454,8 @@ namespace QuataTor.User
                 if (mod != null)
                 {
                     uvm.Users = mod;
-                    var roles = await repo.GetUserRoles(userid);
-                    var cities = await repo.GetUserCities(userid);
-                    uvm.AssignedRoles = roles;
-                    uvm.AssignedCities = cities;
+                    uvm.AssignedRoles = await repo.GetUserRoles(userid);
+                    uvm.AssignedCities = await repo.GetUserCities(userid);
                 }
                 gr.IsSuccessfullyExecuted = true;
                 gr.GenericObject = uvm;
