@@ -53,63 +53,63 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> GetFinalStatus(string item_no, uint Branch_Id)
         {
-            GenericResponse genericObj = new GenericResponse();
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var result = await repo.GetFinalStatus(item_no, Branch_Id);
-                genericObj.GenericObject = result;
-                genericObj.IsSuccessfullyExecuted = true;
-                genericObj.IsValid = true;
+                gr.GenericObject = result;
+                gr.IsSuccessfullyExecuted = true;
+                gr.IsValid = true;
                 // No record is still a successful, valid call; only the message shows nothing was
                 // found.
                 if (result == null)
                 {
-                    genericObj.Message = "No Record found";
+                    gr.Message = "No Record found";
                 }
                 else
                 {
                     if (result.Status == "CB")
                     {
-                        genericObj.Message = "Not Record Received from Bluecrest";
+                        gr.Message = "Not Record Received from Bluecrest";
                     }
                     else if (result.Status == "RC")
                     {
-                        genericObj.Message = "Shipment Received from Bluecrest";
+                        gr.Message = "Shipment Received from Bluecrest";
                     }
                     else if (result.Status == "DP")
                     {
                         // Destination is appended as is; a null destination leaves only the
                         // leading text.
-                        genericObj.Message = "Shipment Dispatched to " + result.Destination;
+                        gr.Message = "Shipment Dispatched to " + result.Destination;
                     }
                     else if (result.Status == "RF")
                     {
-                        genericObj.Message = "Shipment Reforward to " + result.Destination;
+                        gr.Message = "Shipment Reforward to " + result.Destination;
                     }
                     else if (result.Status == "AR")
                     {
-                        genericObj.Message = "Shipment Arrived";
+                        gr.Message = "Shipment Arrived";
                     }
                     else if (result.Status == "AC")
                     {
                         // Cour_Name is appended as is, so a null name leaves only the leading
                         // text.
-                        genericObj.Message = "Shipment Assigned to " + result.Cour_Name;
+                        gr.Message = "Shipment Assigned to " + result.Cour_Name;
                     }
                     else
                     {
-                        genericObj.Message = result.Status;
+                        gr.Message = result.Status;
                     }
                 }
-                return genericObj;
+                return gr;
             }
             catch (Exception ex)
             {
-                genericObj.IsSuccessfullyExecuted = false;
-                genericObj.IsValid = false;
-                genericObj.GenericObject = null;
-                genericObj.Message = ex.Message;
-                return genericObj;
+                gr.IsSuccessfullyExecuted = false;
+                gr.IsValid = false;
+                gr.GenericObject = null;
+                gr.Message = ex.Message;
+                return gr;
             }
         }
 
@@ -119,36 +119,36 @@ namespace QuataTor.Global
         /// </summary>
         public async Task<GenericResponse> GetRefCn(string Cn_Number, uint Branch_Id)
         {
-            GenericResponse genericObj = new GenericResponse();
+            GenericResponse gr = new GenericResponse();
             try
             {
                 var result = await repo.GetRefCn(Cn_Number, Branch_Id);
                 if (result == null)
                 {
-                    genericObj.IsValid = false;
-                    genericObj.Message = "Refence CNs not not found.";
+                    gr.IsValid = false;
+                    gr.Message = "Refence CNs not not found.";
                 }
                 else if (result[0].Is_Generated == 0)
                 {
                     // Zero means generated but unsaved; the caller must save them before going on.
-                    genericObj.IsValid = false;
-                    genericObj.Message = "Refence CNs generated but not saved. Please save reference CNs before proceeding.";
+                    gr.IsValid = false;
+                    gr.Message = "Refence CNs generated but not saved. Please save reference CNs before proceeding.";
                 }
                 else
                 {
-                    genericObj.IsValid = true;
-                    genericObj.GenericObject = result;
-                    genericObj.IsSuccessfullyExecuted = true;
+                    gr.IsValid = true;
+                    gr.GenericObject = result;
+                    gr.IsSuccessfullyExecuted = true;
                 }
-                return genericObj;
+                return gr;
             }
             catch (Exception ex)
             {
-                genericObj.IsValid = false;
-                genericObj.IsSuccessfullyExecuted = false;
-                genericObj.GenericObject = null;
-                genericObj.Message = ex.Message;
-                return genericObj;
+                gr.IsValid = false;
+                gr.IsSuccessfullyExecuted = false;
+                gr.GenericObject = null;
+                gr.Message = ex.Message;
+                return gr;
             }
         }
         /// <summary>

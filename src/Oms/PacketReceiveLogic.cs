@@ -34,9 +34,9 @@ namespace QuataTor.Oms
             try
             {
                 //call to our repo's function and pass the model to add and get the result
-                bool rr = await repo.AddVolumeWeight(model, branch_id);
+                bool res = await repo.AddVolumeWeight(model, branch_id);
                 //if result is success
-                if (rr == true)
+                if (res == true)
                 {
                     //manage our generic response
 
@@ -101,11 +101,11 @@ namespace QuataTor.Oms
                 else
                     result = await repo.GetLastStatus(model.CN_Number, model.CN_Ref);
 
-                System.Text.RegularExpressions.Regex rcn = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{9}$");
+                System.Text.RegularExpressions.Regex cnFormat = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{9}$");
                 // Default pattern is 2 letters plus 9 digits; a CN of exactly CN_LENGTH instead
                 // needs 2 letters plus SHORT_CN_LENGTH digits.
                 if (model.CN_Number.Length == GConst.CN_LENGTH)
-                    rcn = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{" + GConst.SHORT_CN_LENGTH + "}$");
+                    cnFormat = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z]{2}[0-9]{" + GConst.SHORT_CN_LENGTH + "}$");
 
                 // Checked before format, so an unissued CN reports "not issued" even when its
                 // format is also wrong.
@@ -123,7 +123,7 @@ namespace QuataTor.Oms
                     gr.Message = "CN number is invalid.";
                     return gr;
                 }
-                if (!rcn.IsMatch(model.CN_Number))
+                if (!cnFormat.IsMatch(model.CN_Number))
                 {
                     gr.GenericObject = null;
                     gr.IsValid = false;
@@ -181,10 +181,10 @@ namespace QuataTor.Oms
                     model.Branch_Id = 486;
                 }
                 //add receive data in data base by model object
-                bool rr = await repo.AddCourierReceive(model);
+                bool res = await repo.AddCourierReceive(model);
 
                 //if success result
-                if (rr == true)
+                if (res == true)
                 {
                     gr.GenericObject = model;
                     gr.IsSuccessfullyExecuted = true;

@@ -54,15 +54,15 @@ namespace QuataTor.Oms
 
                 // The first two characters, upper-cased, must match a branch barcode; that branch
                 // becomes the origin.
-                BranchModel bc = GlobalModel.ListBranches.Where(x => x.Barcode == mod.Item_No.Substring(0, 2).ToUpper()).FirstOrDefault();
-                if (bc == null)
+                BranchModel branch = GlobalModel.ListBranches.Where(x => x.Barcode == mod.Item_No.Substring(0, 2).ToUpper()).FirstOrDefault();
+                if (branch == null)
                 {
                     gr.GenericObject = null;
                     gr.IsSuccessfullyExecuted = false;
                     gr.Message = "Origin City (" + mod.Item_No.Substring(0, 2).ToUpper() + ") not found";
                     return gr;
                 }
-                mod.Origin_Id = Convert.ToUInt32(bc.Branch_Id);
+                mod.Origin_Id = Convert.ToUInt32(branch.Branch_Id);
                 // Looked up again by id; this assumes the id just found is present in
                 // ListBranches.
                 mod.Origin = GlobalModel.ListBranches.Where(x => x.Branch_Id == mod.Origin_Id).FirstOrDefault().Branch_Name;

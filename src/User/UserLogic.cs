@@ -113,8 +113,8 @@ namespace QuataTor.User
                     gr.Message = "User employee number is required.";
                     return gr;
                 }
-                bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no);
-                if (exist2 == true)
+                bool empNoExist = await repo.IsEmpNoExist(model.User_Employee_no);
+                if (empNoExist == true)
                 {
                     gr.IsValid = false;
 
@@ -128,8 +128,8 @@ namespace QuataTor.User
                     gr.Message = "User email is required.";
                     return gr;
                 }
-                bool exist3 = await repo.IsEmailExist(model.User_Email);
-                if (exist3 == true)
+                bool emailExist = await repo.IsEmailExist(model.User_Email);
+                if (emailExist == true)
                 {
                     gr.IsValid = false;
 
@@ -300,10 +300,10 @@ namespace QuataTor.User
             UserBranchViewModel vm = new UserBranchViewModel();
             try
             {
-                UserModel mod = await repo.GetByUserId(userid);
-                if (mod != null)
+                UserModel user = await repo.GetByUserId(userid);
+                if (user != null)
                 {
-                    vm.Users = mod;
+                    vm.Users = user;
                     vm.AssignedCities = await repo.GetUserAssignedCities(userid);
                 }
                 gr.IsSuccessfullyExecuted = true;
@@ -357,8 +357,8 @@ namespace QuataTor.User
                 // duplicate.
                 if (model.Skip_Emp_Validation == false)
                 {
-                    bool exist2 = await repo.IsEmpNoExist(model.User_Employee_no);
-                    if (exist2 == true)
+                    bool empNoExist = await repo.IsEmpNoExist(model.User_Employee_no);
+                    if (empNoExist == true)
                     {
                         gr.IsValid = false;
 
@@ -450,10 +450,10 @@ namespace QuataTor.User
             try
             {
                 UserViewModel uvm = new UserViewModel();
-                UserModel mod = await repo.GetByUserId(userid);
-                if (mod != null)
+                UserModel user = await repo.GetByUserId(userid);
+                if (user != null)
                 {
-                    uvm.Users = mod;
+                    uvm.Users = user;
                     uvm.AssignedRoles = await repo.GetUserRoles(userid);
                     uvm.AssignedCities = await repo.GetUserCities(userid);
                 }
