@@ -101,13 +101,13 @@ namespace QuataTor.Oms
         /// </summary>
         public async Task<GenericResponse> IsDispatched(string itemno, string current_status)
         {
-            GenericResponse gr = new GenericResponse();
             try
             {
                 return await repo.IsDispatched(itemno,current_status);
             }
             catch(System.Exception ex)
             {
+                GenericResponse gr = new GenericResponse();
                 gr.IsSuccessfullyExecuted = false;
                 gr.TypeOfMessage = GenericEnums.MessageType.Error;
                 gr.Message = ex.Message;
